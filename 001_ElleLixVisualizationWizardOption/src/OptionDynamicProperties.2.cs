@@ -17,7 +17,7 @@ namespace ElleLix.Visualization.WizardOptions
         /// passed as null gets NullReferenceException.
         /// </summary>
         public ValueChanged(Func<bool> isChanged, Func<object> getValue,
-            Action<string> setValue, Action reset, bool isBool)
+            Action<string> setValue, Action reset, bool isBool = false)
         {
             IsChanged = isChanged;
             GetValue = getValue;

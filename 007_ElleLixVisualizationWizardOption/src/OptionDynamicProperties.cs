@@ -1,6 +1,4 @@
 using ElleLix;
-using ElleLix.Visualization.GraphicItemPropertyEditors;
-using ElleLix.Visualization.WizardLoader;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -562,8 +560,8 @@ dictCustomRules = new Dictionary<int, Func<bool>>{{0, C0},
         
         #endregion
 
-        Dictionary<string, string> dictOptionToInternalNames = null;
-        Dictionary<string, string> dictInternalToOptionNames = null;
+        internal Dictionary<string, string> dictOptionToInternalNames = null;
+        internal Dictionary<string, string> dictInternalToOptionNames = null;
         Dictionary<int, Func<bool>> dictCustomRules = null;
         /// <summary>
         /// Unknown ids and null rules count as true, so a missing rule never hides a variant.

@@ -2,8 +2,6 @@ namespace ElleLix.Visualization.WizardOptions
 {
     using System;
     using System.ComponentModel;
-    using ElleLix.Visualization.WizardOptions.UIInterface;
-    using ElleLix.Visualization.GraphicUserControl;
     using System.Collections.Generic;
     using System.Linq;
 

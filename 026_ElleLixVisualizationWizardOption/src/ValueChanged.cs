@@ -8,7 +8,7 @@ namespace ElleLix.Visualization.WizardOptions
     /// </summary>
     public class ValueChanged
     {
-        public ValueChanged(Func<bool> isChanged, Func<object> getValue, Action<string> setValue, Action reset, bool isBool)
+        public ValueChanged(Func<bool> isChanged, Func<object> getValue, Action<string> setValue, Action reset, bool isBool = false)
         {
             IsChanged = isChanged;
             GetValue = getValue;

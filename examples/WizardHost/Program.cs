@@ -92,6 +92,8 @@ namespace WizardHost
                     return option + ": '" + choice + "' is refused (" + e.GetType().Name + ")";
                 }
                 property.SetValue(options, value);
+                // The grid shows the properties again after an edit, which applies the rules.
+                TypeDescriptor.GetProperties(options);
                 return null;
             }
             return option + " is not shown";

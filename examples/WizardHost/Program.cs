@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
+using System.IO;
 using System.Reflection;
 
 namespace WizardHost
@@ -21,7 +22,16 @@ namespace WizardHost
                 Console.WriteLine("usage: WizardHost NNN [Option=Choice ...] [part id ...]");
                 return 1;
             }
-            object options = Create(args[0]);
+            object options;
+            try
+            {
+                options = Create(args[0]);
+            }
+            catch (FileNotFoundException)
+            {
+                Console.WriteLine("no symbol wizard assembly for part '" + args[0] + "'");
+                return 1;
+            }
             List<int> partIds = new List<int>();
             for (int i = 1; i < args.Length; i++)
             {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
-using System.IO;
 using System.Reflection;
 
 namespace WizardHost
@@ -21,16 +20,7 @@ namespace WizardHost
                 Console.WriteLine("usage: WizardHost NNN [Option=Choice ...] [part id ...]");
                 return 1;
             }
-            object options;
-            try
-            {
-                options = Create(args[0]);
-            }
-            catch (FileNotFoundException)
-            {
-                Console.WriteLine("no symbol wizard assembly for part '" + args[0] + "'");
-                return 1;
-            }
+            object options = Create(args[0]);
             List<int> partIds = new List<int>();
             for (int i = 1; i < args.Length; i++)
             {

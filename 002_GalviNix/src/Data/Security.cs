@@ -36,7 +36,7 @@ namespace GalviNix.Data
 
         private bool SetPassword(string password)
         {
-            if (!Init()) return true;
+            if (!Init()) return false;
             if (!DPSetPassword(password, false, "", 0)) return false;
             if (!DPIsEnabled()) return false;
             return true;

@@ -21,10 +21,9 @@ namespace ElleLix.Visualization.WizardOptions
             set
             {
                 _O11 = value;
-                // The event is raised with null arguments, so listeners are not told which option
-                // changed.
+                // The event is raised with the name of the option that changed.
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs("O11"));
             }
         }
 
@@ -39,7 +38,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O3 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs("O3"));
             }
         }
 
@@ -54,7 +53,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O12 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs("O12"));
             }
         }
 
@@ -69,7 +68,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O7 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs("O7"));
             }
         }
 
@@ -84,7 +83,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O13 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs("O13"));
             }
         }
 
@@ -99,7 +98,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O14 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs("O14"));
             }
         }
 
@@ -114,7 +113,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O10 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs("O10"));
             }
         }
 
@@ -129,7 +128,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O15 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs("O15"));
             }
         }
 
@@ -144,7 +143,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O16 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs("O16"));
             }
         }
 
@@ -159,7 +158,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O17 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs("O17"));
             }
         }
 
@@ -174,7 +173,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O18 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs("O18"));
             }
         }
 
@@ -189,7 +188,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O19 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs("O19"));
             }
         }
 
@@ -204,7 +203,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O20 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs("O20"));
             }
         }
 
@@ -219,7 +218,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O21 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs("O21"));
             }
         }
 
@@ -234,7 +233,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O22 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs("O22"));
             }
         }
 
@@ -249,7 +248,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O23 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs("O23"));
             }
         }
         #endregion

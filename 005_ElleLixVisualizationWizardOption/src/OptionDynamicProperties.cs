@@ -13,8 +13,8 @@ namespace ElleLix.Visualization.WizardOptions
         #region Event
 
         /// <summary>
-        /// Every setter raises this with null event arguments, which gives no property name, so
-        /// listeners must treat it as a change to any option.
+        /// Every setter raises this with an empty property name, so listeners must treat it as a
+        /// change to any option.
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
         #endregion
@@ -45,7 +45,7 @@ namespace ElleLix.Visualization.WizardOptions
             get { return _O9; }
             // The setter does not run rules or RefreshData, so a value that breaks a rule stays
             // until the next refresh.
-            set { _O9 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O9 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
 
         // ChoiceGroup 1
@@ -60,7 +60,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Orientation indicates the horizontal or vertical orientation of the meter.")]
         public EnumO12 O12 {
             get { return _O12; }
-            set { _O12 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O12 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
 
        /// <summary>
@@ -73,7 +73,7 @@ namespace ElleLix.Visualization.WizardOptions
        [Description("Shows small static triangle to indicate this is an differential meter")]
         public bool O23 { 
            get { return _O23; } 
-           set { _O23 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } } 
+           set { _O23 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } } 
         }
         /// <summary>
         /// This field and its default are both false, so the option is reported as changed only
@@ -88,7 +88,7 @@ namespace ElleLix.Visualization.WizardOptions
        [Description("Label enables the display of a descriptive label that appears above the symbol during run time.")]
         public bool O24 {
             get { return _O24; }
-            set { _O24 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O24 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         /// <summary>
         /// This option and its default both start true. Changing one without the other makes it
@@ -110,7 +110,7 @@ namespace ElleLix.Visualization.WizardOptions
         public EnumO16 O16
         {
             get { return _O16; }
-            set { _O16 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O16 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
 
        [Bindable(true)]
@@ -119,7 +119,7 @@ namespace ElleLix.Visualization.WizardOptions
        [Description("PVNumericDisplay enables a numeric display of the current  process value next to the meter symbol.")]
         public bool O25 {
             get { return _O25; }
-            set { _O25 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O25 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         /// <summary>
         /// This option starts on, which is why the O26 rule is satisfied initially.
@@ -133,7 +133,7 @@ namespace ElleLix.Visualization.WizardOptions
        [Description("EngUnits enables the display of the engineering unit label of the numeric process value.")]
         public bool O26 {
             get { return _O26; }
-            set { _O26=value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O26=value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         /// <summary>
         /// Both the value and the default start true. The O19 rule needs this option and O25 to be
@@ -154,7 +154,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("EngUnitsType determines how the symbol's engineering unit label is specified. StaticText, which is a static string set from the symbol's Substitute Strings function. CustomPropertyLabel, which can be a dynamic name associated with the value of the EngUnits custom property.")]
         public EnumO19 O19 {
             get { return _O19; }
-            set { _O19 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O19 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
 
        [Bindable(true)]
@@ -163,7 +163,7 @@ namespace ElleLix.Visualization.WizardOptions
        [Description("Enables the display of the data quality status indicator.")]
         public bool O27 {
             get { return _O27; }
-            set { _O27 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O27 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         /// <summary>
         /// This option starts on, matching its default.
@@ -183,7 +183,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Basic shows only those Wizard Options that define the default symbol configuration. Advanced shows a set of additional Wizard Options. ")]
         public EnumO22 O22 {
             get { return _O22; }
-            set { _O22 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O22 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
 
        [Bindable(true)]
@@ -192,7 +192,7 @@ namespace ElleLix.Visualization.WizardOptions
        [Description("AlarmLimitIndicator enables the display of alarm limit markers on the meter. ")]
         public bool O28 {
             get { return _O28; }
-            set { _O28 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O28 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         /// <summary>
         /// This parent switch gates the rules of O29 to O32.
@@ -206,7 +206,7 @@ namespace ElleLix.Visualization.WizardOptions
        [Description("AlarmHiHiLimitIndicator enables the display of the HiHi alarm limit indicator line on a meter. When True, set the AlarmHiHiLimit custom property to a reference value.")]
         public bool O29 {
             get { return _O29; }
-            set { _O29 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O29 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         bool _O29;
         bool _O29D;
@@ -217,7 +217,7 @@ namespace ElleLix.Visualization.WizardOptions
        [Description("AlarmHiLimitIndicator enables the display of the Hi alarm limit indicator line on a meter. When True, set the AlarmHiLimit custom property to a reference value.")]
         public bool O30 {
             get { return _O30; }
-            set { _O30 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O30 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         bool _O30;
         bool _O30D;
@@ -228,7 +228,7 @@ namespace ElleLix.Visualization.WizardOptions
        [Description("AlarmLoLimitIndicator enables the display of the Lo alarm limit indicator line on a meter. When True, set the AlarmLoLimit custom property to a reference value.")]
         public bool O31 {
             get { return _O31; }
-            set { _O31 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O31 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         bool _O31;
         bool _O31D;
@@ -239,7 +239,7 @@ namespace ElleLix.Visualization.WizardOptions
        [Description("AlarmLoLoLimitIndicator enables the display of the LoLo alarm limit indicator line on a meter. When True, set the AlarmLoLoLimit custom property to a reference value.")]
         public bool O32 {
             get { return _O32; }
-            set { _O32 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O32 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         bool _O32;
         bool _O32D;
@@ -250,7 +250,7 @@ namespace ElleLix.Visualization.WizardOptions
        [Description("MeterConnector enables the display of the connector between two meter symbols to show related process values. When True, set the group of PVHistorical custom properties to current and historical process value references, which include the following: PVHistorical1Received, PVHistorical1X, PVHistorical1Y, PVHistorical2Received, PVHistorical2X, PVHistorical2Y, PVHistorical3Received, PVHistorical3X, PVHistorical3Y, PVX, and PVY.")]
         public bool O33 {
             get { return _O33; }
-            set { _O33 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O33 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         bool _O33;
         bool _O33D;
@@ -261,7 +261,7 @@ namespace ElleLix.Visualization.WizardOptions
        [Description("OptimalRange enables the display of a shaded area on the meter that represents the optimal range in which a process value should operate. When True, set the PVRangeOptimalMax and PVRangeOptimalMin custom properties to values that indicate the maximum and minimum limits of the optimal range. ")]
         public bool O34 {
             get { return _O34; }
-            set { _O34 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O34 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         bool _O34;
         bool _O34D;
@@ -272,7 +272,7 @@ namespace ElleLix.Visualization.WizardOptions
        [Description("Tracker enables the display of the Tracker indicator line on the meter. When True, set the Tracker custom property to a reference value. ")]
         public bool O35 {
             get { return _O35; }
-            set { _O35 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O35 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         bool _O35;
         bool _O35D;
@@ -283,7 +283,7 @@ namespace ElleLix.Visualization.WizardOptions
        [Description("SetPoint enables the display of a set point line on the meter. When True, set the SP custom property to a reference value.")]
         public bool O36 {
             get { return _O36; }
-            set { _O36 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O36 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         bool _O36;
         bool _O36D;
@@ -294,7 +294,7 @@ namespace ElleLix.Visualization.WizardOptions
        [Description("ROCIndicator enables the display of a rate of change arrow that points up or down to indicate if recent process values are increasing or decreasing. When True, set the ROCPercentMax custom property to an integer percent or a reference value.")]
         public bool O37 {
             get { return _O37; }
-            set { _O37 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O37 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         bool _O37;
         bool _O37D;
@@ -305,7 +305,7 @@ namespace ElleLix.Visualization.WizardOptions
        [Description("FullRangeIndicator enables the display of a meter's entire operating range when the current process value is outside of normal operating limits. Upper and lower flags appear on the meter when in full range mode. When True, set the PVRangeOperatingMax and PVRangeOperatingMin custom properties to references that indicate the minimum and maximum limits of the normal operating range. ")]
         public bool O38 {
             get { return _O38; }
-            set { _O38 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O38 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         bool _O38;
         bool _O38D;
@@ -317,7 +317,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O39 {
             // This switch gates the rules of O40 to O42.
             get { return _O39; }
-            set { _O39 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O39 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         bool _O39;
         bool _O39D;
@@ -328,7 +328,7 @@ namespace ElleLix.Visualization.WizardOptions
        [Description("ControllerOPMode enables the display of the control meter mode indicator, which appears to the right of the control meter.")]
         public bool O40 {
             get { return _O40; }
-            set { _O40 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O40 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         bool _O40;
         bool _O40D;
@@ -339,7 +339,7 @@ namespace ElleLix.Visualization.WizardOptions
        [Description("ControllerOPCmdValue enables the display of a small triangular icon beneath the control meter that represents the current commanded controller output.")]
         public bool O41 {
             get { return _O41; }
-            set { _O41 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O41 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         bool _O41;
         bool _O41D;
@@ -350,7 +350,7 @@ namespace ElleLix.Visualization.WizardOptions
        [Description("ControllerOPNumericalDisplay enables the display of a numeric controller output percentage beneath the control meter.")]
         public bool O42 {
             get { return _O42; }
-            set { _O42 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O42 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         bool _O42;
         bool _O42D;
@@ -361,7 +361,7 @@ namespace ElleLix.Visualization.WizardOptions
        [Description("AlarmBorder enables Alarm Border animation around a symbol that indicates the most urgent current alarm. When True, set values for the AlarmIndicatorVisible, AlarmMostUrgentAcked, AlarmMostUrgentInAlarm, AlarmMostUrgentMode, AlarmMostUrgentShelved, and AlarmMostUrgentSeverity custom properties.")]
         public bool O43 {
             get { return _O43; }
-            set { _O43 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O43 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         bool _O43;
         bool _O43D;
@@ -372,7 +372,7 @@ namespace ElleLix.Visualization.WizardOptions
        [Description("Enables the display of the period timer graphic for Analyzer meters.")]
         public bool O44 {
             get { return _O44; }
-            set { _O44 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O44 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         bool _O44;
         bool _O44D;

@@ -418,9 +418,9 @@ private bool c47()  { return (_O15==EnumO15.O14 && GetRule("O15") && GetRule("O1
 
 private bool c48()  { return (_O15==EnumO15.O14 && GetRule("O15") && GetRule("O14")) & (_O11==EnumO11.O6 && GetRule("O11") && GetRule("O6")); }
 
-private bool c49()  { return (_O15==EnumO15.O14 && GetRule("O15") && GetRule("O14")) & (_O11==EnumO11.O8 && GetRule("O11") && GetRule("O8")); }
+private bool c49()  { return (_O15==EnumO15.O14 && GetRule("O15") && GetRule("O14")) & (_O11==EnumO11.O7 && GetRule("O11") && GetRule("O7")); }
 
-private bool c50()  { return (_O15==EnumO15.O14 && GetRule("O15") && GetRule("O14")) & (_O11==EnumO11.O7 && GetRule("O11") && GetRule("O7")); }
+private bool c50()  { return (_O15==EnumO15.O14 && GetRule("O15") && GetRule("O14")) & (_O11==EnumO11.O8 && GetRule("O11") && GetRule("O8")); }
 
 private bool c51()  { return (_O15==EnumO15.O14 && GetRule("O15") && GetRule("O14")) & (_O11==EnumO11.O9 && GetRule("O11") && GetRule("O9")); }
 

@@ -20,9 +20,9 @@ public EnumO3 O3
     get{ return _O3;} 
    set{
             _O3 = value;
-            // The event carries null arguments, so listeners cannot tell which option changed and
+            // The event carries an empty property name, so listeners cannot tell which option changed and
             // must re-read everything.
-            if (PropertyChanged != null) PropertyChanged(this, null);
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
        }
 }
 // private member statements
@@ -47,7 +47,7 @@ public bool O8
     get{ return _O8;} 
    set{
             _O8 = value;
-            if (PropertyChanged != null) PropertyChanged(this, null);
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
        }
 }
 // private member statements
@@ -62,7 +62,7 @@ public bool O9
     get{ return _O9;} 
    set{
             _O9 = value;
-            if (PropertyChanged != null) PropertyChanged(this, null);
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
        }
 }
 // private member statements
@@ -77,7 +77,7 @@ public bool O10
     get{ return _O10;} 
    set{
             _O10 = value;
-            if (PropertyChanged != null) PropertyChanged(this, null);
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
        }
 }
 // private member statements
@@ -92,7 +92,7 @@ public bool O11
     get{ return _O11;} 
    set{
             _O11 = value;
-            if (PropertyChanged != null) PropertyChanged(this, null);
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
        }
 }
 // private member statements
@@ -107,7 +107,7 @@ public bool O12
     get{ return _O12;} 
    set{
             _O12 = value;
-            if (PropertyChanged != null) PropertyChanged(this, null);
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
        }
 }
 // private member statements
@@ -122,7 +122,7 @@ public bool O13
     get{ return _O13;} 
    set{
             _O13 = value;
-            if (PropertyChanged != null) PropertyChanged(this, null);
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
        }
 }
 // private member statements
@@ -137,7 +137,7 @@ public bool O14
     get{ return _O14;} 
    set{
             _O14 = value;
-            if (PropertyChanged != null) PropertyChanged(this, null);
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
        }
 }
 // private member statements
@@ -152,7 +152,7 @@ public bool O15
     get{ return _O15;} 
    set{
             _O15 = value;
-            if (PropertyChanged != null) PropertyChanged(this, null);
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
        }
 }
 // private member statements
@@ -167,7 +167,7 @@ public EnumO7 O7
     get{ return _O7;} 
    set{
             _O7 = value;
-            if (PropertyChanged != null) PropertyChanged(this, null);
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
        }
 }
 // private member statements
@@ -184,7 +184,7 @@ public bool O16
     get{ return _O16;} 
    set{
             _O16 = value;
-            if (PropertyChanged != null) PropertyChanged(this, null);
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
        }
 }
 // private member statements
@@ -199,7 +199,7 @@ public bool O17
     get{ return _O17;} 
    set{
             _O17 = value;
-            if (PropertyChanged != null) PropertyChanged(this, null);
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
        }
 }
 // private member statements
@@ -214,7 +214,7 @@ public bool O18
     get{ return _O18;} 
    set{
             _O18 = value;
-            if (PropertyChanged != null) PropertyChanged(this, null);
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
        }
 }
 // private member statements

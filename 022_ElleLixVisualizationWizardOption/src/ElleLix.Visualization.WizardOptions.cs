@@ -926,9 +926,9 @@ namespace ElleLix.Visualization.WizardOptions
         }
         private bool O45_rule()
         {
-            // Requires advanced mode O40 and valve type O1. The same gate (O40) hides the bool
+            // Requires advanced mode O40. The same gate (O40) hides the bool
             // indicators O50 to O54 and O59 below.
-            return (_O41 == EnumO41.O40)  && (_O3 == EnumO3.O1) ;
+            return _O41 == EnumO41.O40;
         }
         private bool O50_rule()
         {
@@ -2600,7 +2600,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 choiceChanged = false;
 
-                // Order matters. _O3 is settled first because the O9 to O15, O31, O45 and O55 to
+                // Order matters. _O3 is settled first because the O9 to O15, O31 and O55 to
                 // O58 rules read it. _O16 is settled before _O27 and _O31 because their rules read
                 // _O16. _O34 is settled before _O45 because the O43 rule reads it. _O41 is fixed
                 // after _O31 and _O38, so a change to it is only seen by the earlier options on

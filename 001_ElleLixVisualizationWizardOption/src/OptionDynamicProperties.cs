@@ -66,10 +66,10 @@ namespace ElleLix.Visualization.WizardOptions
         public EnumO3 O3
         {
             get { return _O3; }
-            // Raises PropertyChanged with null event args, so handlers cannot read a property
-            // name. The setter does not re-run the rules; that happens on the next property query
+            // Raises PropertyChanged with an empty property name, so handlers cannot tell which
+            // option changed. The setter does not re-run the rules; that happens on the next property query
             // or restore.
-            set { _O3 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O3 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         private EnumO3 _O3;
 
@@ -81,7 +81,7 @@ namespace ElleLix.Visualization.WizardOptions
         public EnumO6 O6
         {
             get { return _O6; }
-            set { _O6 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O6 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         private EnumO6 _O6;
 
@@ -93,7 +93,7 @@ namespace ElleLix.Visualization.WizardOptions
         public EnumO10 O10
         {
             get { return _O10; }
-            set { _O10 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O10 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         private EnumO10 _O10;
 
@@ -105,7 +105,7 @@ namespace ElleLix.Visualization.WizardOptions
         public EnumO13 O13
         {
             get { return _O13; }
-            set { _O13 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O13 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         private EnumO13 _O13;
 
@@ -117,7 +117,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O21
         {
             get { return _O21; }
-            set { _O21 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O21 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         /// <summary>
         /// Starts true, matching _O21D, so a new instance reports no override.
@@ -132,7 +132,7 @@ namespace ElleLix.Visualization.WizardOptions
         public EnumO17 O17
         {
             get { return _O17; }
-            set { _O17 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O17 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         private EnumO17 _O17;
 
@@ -144,7 +144,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O22
         {
             get { return _O22; }
-            set { _O22 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O22 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         private bool _O22;
 
@@ -156,7 +156,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O23
         {
             get { return _O23; }
-            set { _O23 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O23 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         private bool _O23 = true;
 
@@ -168,7 +168,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O24
         {
             get { return _O24; }
-            set { _O24 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O24 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         private bool _O24 = true;
 
@@ -180,7 +180,7 @@ namespace ElleLix.Visualization.WizardOptions
         public EnumO20 O20
         {
             get { return _O20; }
-            set { _O20 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O20 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         private EnumO20 _O20;
 
@@ -192,7 +192,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O25
         {
             get { return _O25; }
-            set { _O25 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O25 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         private bool _O25;
 
@@ -204,7 +204,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O26
         {
             get { return _O26; }
-            set { _O26 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O26 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         private bool _O26;
 
@@ -216,7 +216,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O27
         {
             get { return _O27; }
-            set { _O27 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O27 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         private bool _O27;
 
@@ -228,7 +228,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O28
         {
             get { return _O28; }
-            set { _O28 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O28 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         private bool _O28;
 
@@ -240,7 +240,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O29
         {
             get { return _O29; }
-            set { _O29 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O29 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         private bool _O29;
 
@@ -252,7 +252,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O30
         {
             get { return _O30; }
-            set { _O30 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } }
+            set { _O30 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } }
         }
         private bool _O30;
 

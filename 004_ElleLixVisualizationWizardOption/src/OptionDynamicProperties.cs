@@ -66,11 +66,11 @@ namespace ElleLix.Visualization.WizardOptions
                 _O3 = value;
                 if (PropertyChanged != null)
                 {
-                    // A null event argument tells listeners that all properties may have changed.
+                    // An empty property name tells listeners that all properties may have changed.
                     // This is needed because changing one option can hide or show others in the
                     // grid. The setters do not run RefreshData; choice groups are corrected the
                     // next time properties are requested.
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -90,7 +90,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O8 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -110,7 +110,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O7 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -132,7 +132,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O9 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -154,7 +154,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O10 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -176,7 +176,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O11 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -198,7 +198,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O12 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -220,7 +220,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O13 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -242,7 +242,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O14 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -262,7 +262,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O15 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -282,7 +282,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O16 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -302,7 +302,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O17 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -322,7 +322,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O18 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -342,7 +342,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O19 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -362,7 +362,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O20 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }

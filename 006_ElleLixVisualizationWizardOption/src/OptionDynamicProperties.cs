@@ -75,9 +75,9 @@ namespace ElleLix.Visualization.WizardOptions
       set
       {
         _O3 = value;
-        // Raised with null arguments, not with the property name, so listeners have to treat every
+        // Raised with an empty name, not with the property name, so listeners have to treat every
         // notification as a change to any property.
-        if (PropertyChanged != null) PropertyChanged(this, null);
+        if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
       }
     }
 
@@ -96,7 +96,7 @@ namespace ElleLix.Visualization.WizardOptions
       set
       {
         _O6 = value;
-        if (PropertyChanged != null) PropertyChanged(this, null);
+        if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
       }
     }
 
@@ -115,7 +115,7 @@ namespace ElleLix.Visualization.WizardOptions
       set
       {
         _O9 = value;
-        if (PropertyChanged != null) PropertyChanged(this, null);
+        if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
       }
     }
 
@@ -134,7 +134,7 @@ namespace ElleLix.Visualization.WizardOptions
       set
       {
         _O20 = value;
-        if (PropertyChanged != null) PropertyChanged(this, null);
+        if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
       }
     }
 
@@ -154,7 +154,7 @@ namespace ElleLix.Visualization.WizardOptions
       set
       {
         _O13 = value;
-        if (PropertyChanged != null) PropertyChanged(this, null);
+        if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
       }
     }
 
@@ -174,7 +174,7 @@ namespace ElleLix.Visualization.WizardOptions
       set
       {
         _O21 = value;
-        if (PropertyChanged != null) PropertyChanged(this, null);
+        if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
       }
     }
 
@@ -193,7 +193,7 @@ namespace ElleLix.Visualization.WizardOptions
       set
       {
         _O22 = value;
-        if (PropertyChanged != null) PropertyChanged(this, null);
+        if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
       }
     }
 
@@ -213,7 +213,7 @@ namespace ElleLix.Visualization.WizardOptions
       set
       {
         _O16 = value;
-        if (PropertyChanged != null) PropertyChanged(this, null);
+        if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
       }
     }
 
@@ -233,7 +233,7 @@ namespace ElleLix.Visualization.WizardOptions
       set
       {
         _O23 = value;
-        if (PropertyChanged != null) PropertyChanged(this, null);
+        if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
       }
     }
 
@@ -252,7 +252,7 @@ namespace ElleLix.Visualization.WizardOptions
       set
       {
         _O19 = value;
-        if (PropertyChanged != null) PropertyChanged(this, null);
+        if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
       }
     }
 
@@ -271,7 +271,7 @@ namespace ElleLix.Visualization.WizardOptions
       set
       {
         _O24 = value;
-        if (PropertyChanged != null) PropertyChanged(this, null);
+        if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
       }
     }
 
@@ -291,7 +291,7 @@ namespace ElleLix.Visualization.WizardOptions
       set
       {
         _O25 = value;
-        if (PropertyChanged != null) PropertyChanged(this, null);
+        if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
       }
     }
 
@@ -311,7 +311,7 @@ namespace ElleLix.Visualization.WizardOptions
       set
       {
         _O26 = value;
-        if (PropertyChanged != null) PropertyChanged(this, null);
+        if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
       }
     }
 
@@ -331,7 +331,7 @@ namespace ElleLix.Visualization.WizardOptions
       set
       {
         _O27 = value;
-        if (PropertyChanged != null) PropertyChanged(this, null);
+        if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
       }
     }
 
@@ -350,7 +350,7 @@ namespace ElleLix.Visualization.WizardOptions
       set
       {
         _O28 = value;
-        if (PropertyChanged != null) PropertyChanged(this, null);
+        if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
       }
     }
 
@@ -370,7 +370,7 @@ namespace ElleLix.Visualization.WizardOptions
       set
       {
         _O29 = value;
-        if (PropertyChanged != null) PropertyChanged(this, null);
+        if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
       }
     }
 
@@ -390,7 +390,7 @@ namespace ElleLix.Visualization.WizardOptions
       set
       {
         _O30 = value;
-        if (PropertyChanged != null) PropertyChanged(this, null);
+        if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
       }
     }
 
@@ -410,7 +410,7 @@ namespace ElleLix.Visualization.WizardOptions
       set
       {
         _O31 = value;
-        if (PropertyChanged != null) PropertyChanged(this, null);
+        if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
       }
     }
 

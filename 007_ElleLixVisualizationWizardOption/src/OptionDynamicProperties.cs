@@ -49,7 +49,7 @@ namespace ElleLix.Visualization.WizardOptions
         #region Private Fields
 
         /// <summary>
-        /// The property setters raise PropertyChanged with a null argument, so listeners learn that
+        /// The property setters raise PropertyChanged with an empty name, so listeners learn that
         /// something changed but not which property.
         /// </summary>
         private EnumO4 _O4;
@@ -64,7 +64,7 @@ namespace ElleLix.Visualization.WizardOptions
                 
                 
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -80,7 +80,7 @@ namespace ElleLix.Visualization.WizardOptions
                 
                 
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -99,7 +99,7 @@ namespace ElleLix.Visualization.WizardOptions
                 
                 
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -115,7 +115,7 @@ namespace ElleLix.Visualization.WizardOptions
                 
                 
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -135,7 +135,7 @@ namespace ElleLix.Visualization.WizardOptions
                 
                 
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -151,7 +151,7 @@ namespace ElleLix.Visualization.WizardOptions
                 
                 
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 

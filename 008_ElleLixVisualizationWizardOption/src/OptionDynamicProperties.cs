@@ -391,9 +391,9 @@ namespace ElleLix.Visualization.WizardOptions
             this._O11 = value;
             if (this.PropertyChanged != null)
             {
-              // Passes null event args, so listeners cannot tell which property changed and must
+              // Passes an empty property name, so listeners cannot tell which property changed and must
               // re-read everything.
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -414,7 +414,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O52 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -435,7 +435,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O53 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -456,7 +456,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O15 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -477,7 +477,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O54 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -498,7 +498,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O55 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -519,7 +519,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O56 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -540,7 +540,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O19 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -561,7 +561,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O57 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -582,7 +582,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O58 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -603,7 +603,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O59 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -624,7 +624,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O23 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -645,7 +645,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O60 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -666,7 +666,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O61 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -687,7 +687,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O62 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -708,7 +708,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O27 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -729,7 +729,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O63 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -750,7 +750,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O64 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -771,7 +771,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O65 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -792,7 +792,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O31 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -813,7 +813,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O66 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -834,7 +834,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O67 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -855,7 +855,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O68 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -876,7 +876,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O35 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -897,7 +897,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O69 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -918,7 +918,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O70 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -939,7 +939,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O71 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -960,7 +960,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O39 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -981,7 +981,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O72 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -1002,7 +1002,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O73 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -1023,7 +1023,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O74 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -1044,7 +1044,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O43 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -1065,7 +1065,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O75 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -1086,7 +1086,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O76 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -1107,7 +1107,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O77 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -1128,7 +1128,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O47 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -1149,7 +1149,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O78 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -1170,7 +1170,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O79 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -1191,7 +1191,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O80 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -1212,7 +1212,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O51 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -1233,7 +1233,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O81 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -1254,7 +1254,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O82 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }
@@ -1275,7 +1275,7 @@ namespace ElleLix.Visualization.WizardOptions
             this._O83 = value;
             if (this.PropertyChanged != null)
             {
-              this.PropertyChanged(this, null);
+              this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
           }
         }

@@ -5,7 +5,7 @@ namespace ElleLix.Visualization.WizardOptions
     public partial class OptionDynamicProperties : INotifyPropertyChanged, ICustomTypeDescriptor
     {
         /// <summary>
-        /// Raised with null event args after every setter, so listeners must refresh everything
+        /// Raised with an empty property name after every setter, so listeners must refresh everything
         /// rather than one property.
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
@@ -31,7 +31,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O5 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -58,7 +58,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O10 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -81,7 +81,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O13 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -104,7 +104,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O16 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -127,7 +127,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O19 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 

@@ -19,7 +19,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O22 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -42,7 +42,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O25 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -65,7 +65,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O28 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -88,7 +88,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O31 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -111,7 +111,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O34 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -134,7 +134,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O37 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -161,7 +161,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O52 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -188,7 +188,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O53 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -210,7 +210,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O54 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -233,7 +233,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O40 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -256,7 +256,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O55 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -279,7 +279,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O44 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -302,7 +302,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O56 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -325,7 +325,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O57 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -348,7 +348,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O58 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -371,7 +371,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O59 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -394,7 +394,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O60 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -417,7 +417,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O61 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -444,7 +444,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O47 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -467,7 +467,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O62 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -490,7 +490,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O63 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -513,7 +513,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O64 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -536,7 +536,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O65 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -559,7 +559,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O66 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -582,7 +582,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O67 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -605,7 +605,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O68 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -628,7 +628,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O51 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 

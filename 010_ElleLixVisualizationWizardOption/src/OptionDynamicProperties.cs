@@ -240,9 +240,9 @@ namespace ElleLix.Visualization.WizardOptions
 			}
             set { 
 			_O11 = value;
-            // Passes null event args, which callers can only take to mean that any property may
+            // Passes an empty property name, which callers can only take to mean that any property may
             // have changed.
-            if (PropertyChanged != null) PropertyChanged(this, null);
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
 			}
         }
         /// <summary>
@@ -263,7 +263,7 @@ namespace ElleLix.Visualization.WizardOptions
 			}
             set { 
 			_O4 = value; 
-			if (PropertyChanged != null) PropertyChanged(this, null);
+			if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
 			}
         }
         EnumO4 _O4 = EnumO4.O1; //EnumO4
@@ -280,7 +280,7 @@ namespace ElleLix.Visualization.WizardOptions
 			}
             set { 
 			_O12 = value; 
-			if (PropertyChanged != null) PropertyChanged(this, null);
+			if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
 			}
         }
         bool _O12 = true;
@@ -297,7 +297,7 @@ namespace ElleLix.Visualization.WizardOptions
 			}
             set { 
 			_O7 = value; 
-			if (PropertyChanged != null) PropertyChanged(this, null);
+			if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
 			}
         }
         EnumO7 _O7 = EnumO7.O5; //EnumO7
@@ -314,7 +314,7 @@ namespace ElleLix.Visualization.WizardOptions
 			}
             set { 
 			_O13 = value;
-            if (PropertyChanged != null) PropertyChanged(this, null);
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
 			}
         }
         bool _O13 = true;
@@ -331,7 +331,7 @@ namespace ElleLix.Visualization.WizardOptions
 			}
             set { 
 			_O10 = value;
-            if (PropertyChanged != null) PropertyChanged(this, null);
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
 			}
         }
         EnumO10 _O10 = EnumO10.O8; //EnumO10
@@ -348,7 +348,7 @@ namespace ElleLix.Visualization.WizardOptions
 			}
             set { 
 			_O14 = value;
-            if (PropertyChanged != null) PropertyChanged(this, null);
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
 			}
         }
         bool _O14 = false;
@@ -365,7 +365,7 @@ namespace ElleLix.Visualization.WizardOptions
 			}
             set { 
 			_O15 = value;
-            if (PropertyChanged != null) PropertyChanged(this, null);
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
 			}
         }
         bool _O15 = false;

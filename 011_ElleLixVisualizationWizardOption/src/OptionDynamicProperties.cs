@@ -49,11 +49,11 @@ public bool  O11
 	set 
 	{ 
 	_O11 = value; 
-	// Raised with null event args, which to WPF-style binding means "all properties changed". This
+	// Raised with an empty property name, which to WPF-style binding means "all properties changed". This
 	// lets a grid re-query visibility, because one change can show or hide other options. The
 	// setter does not call RefreshData; GetProperties does.
 	if (PropertyChanged != null) 
-	PropertyChanged(this,null); 
+	PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
 	} 
 }
 private bool _O14 = true; 
@@ -85,7 +85,7 @@ public EnumO4 O4
 	{ 
 	_O4 = value; 
 	if (PropertyChanged != null) 
-	PropertyChanged(this,null); 
+	PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
 	} 
 }
 private bool _O12 = false; 
@@ -112,7 +112,7 @@ public bool  O12
 	{ 
 	_O12 = value; 
 	if (PropertyChanged != null) 
-	PropertyChanged(this,null); 
+	PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
 	} 
 }
 private bool _O13 = false; 
@@ -139,7 +139,7 @@ public bool  O13
 	{ 
 	_O13 = value; 
 	if (PropertyChanged != null) 
-	PropertyChanged(this,null); 
+	PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
 	} 
 }
 
@@ -180,7 +180,7 @@ public EnumO7 O7
 	{ 
 	_O7 = value; 
 	if (PropertyChanged != null) 
-	PropertyChanged(this,null); 
+	PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
 	} 
 }
 
@@ -205,7 +205,7 @@ public bool  O14
 	{ 
 	_O14 = value; 
 	if (PropertyChanged != null) 
-	PropertyChanged(this,null); 
+	PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
 	} 
 }
 
@@ -249,7 +249,7 @@ public EnumO10 O10
 	{ 
 	_O10 = value; 
 	if (PropertyChanged != null) 
-	PropertyChanged(this,null); 
+	PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
 	} 
 }
 private bool _O15 = false; 
@@ -276,7 +276,7 @@ public bool  O15
 	{ 
 	_O15 = value; 
 	if (PropertyChanged != null) 
-	PropertyChanged(this,null); 
+	PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
 	} 
 }
 private bool _O16 = false; 
@@ -303,7 +303,7 @@ public bool  O16
 	{ 
 	_O16 = value; 
 	if (PropertyChanged != null) 
-	PropertyChanged(this,null); 
+	PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
 	} 
 }
 private bool _O17 = false; 
@@ -330,7 +330,7 @@ public bool  O17
 	{ 
 	_O17 = value; 
 	if (PropertyChanged != null) 
-	PropertyChanged(this,null); 
+	PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
 	} 
 }
 private bool _O18 = false; 
@@ -357,7 +357,7 @@ public bool  O18
 	{ 
 	_O18 = value; 
 	if (PropertyChanged != null) 
-	PropertyChanged(this,null); 
+	PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
 	} 
 }
 private bool _O19 = false; 
@@ -384,7 +384,7 @@ public bool  O19
 	{ 
 	_O19 = value; 
 	if (PropertyChanged != null) 
-	PropertyChanged(this,null); 
+	PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
 	} 
 }
 private bool _O20 = false; 
@@ -411,7 +411,7 @@ public bool  O20
 	{ 
 	_O20 = value; 
 	if (PropertyChanged != null) 
-	PropertyChanged(this,null); 
+	PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
 	} 
 }
 private bool _O21 = false; 
@@ -438,7 +438,7 @@ public bool  O21
 	{ 
 	_O21 = value; 
 	if (PropertyChanged != null) 
-	PropertyChanged(this,null); 
+	PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
 	} 
 }
 private bool _O22 = false; 
@@ -465,7 +465,7 @@ public bool  O22
 	{ 
 	_O22 = value; 
 	if (PropertyChanged != null) 
-	PropertyChanged(this,null); 
+	PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
 	} 
 }
 private bool _O23 = false; 
@@ -492,7 +492,7 @@ public bool  O23
 	{ 
 	_O23 = value; 
 	if (PropertyChanged != null) 
-	PropertyChanged(this,null); 
+	PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
 	} 
 }
 private bool _O24 = false; 
@@ -519,7 +519,7 @@ public bool  O24
 	{ 
 	_O24 = value; 
 	if (PropertyChanged != null) 
-	PropertyChanged(this,null); 
+	PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
 	} 
 }
 private bool _O25 = false; 
@@ -546,7 +546,7 @@ public bool  O25
 	{ 
 	_O25 = value; 
 	if (PropertyChanged != null) 
-	PropertyChanged(this,null); 
+	PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
 	} 
 }
 private bool _O26 = false; 
@@ -573,7 +573,7 @@ public bool  O26
 	{ 
 	_O26 = value; 
 	if (PropertyChanged != null) 
-	PropertyChanged(this,null); 
+	PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
 	} 
 }
 private bool _O27 = false; 
@@ -600,7 +600,7 @@ public bool  O27
 	{ 
 	_O27 = value; 
 	if (PropertyChanged != null) 
-	PropertyChanged(this,null); 
+	PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
 	} 
 }
 private bool _O28 = false; 
@@ -627,7 +627,7 @@ public bool  O28
 	{ 
 	_O28 = value; 
 	if (PropertyChanged != null) 
-	PropertyChanged(this,null); 
+	PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
 	} 
 }
 

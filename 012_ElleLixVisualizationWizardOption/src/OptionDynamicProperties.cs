@@ -63,11 +63,11 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 _O5 = value;
                 if (PropertyChanged != null) {
-                    // PropertyChanged is raised with null event args, which bound listeners read
+                    // PropertyChanged is raised with an empty property name, which bound listeners read
                     // as all properties having changed. The setter stores the value without
                     // checking rules. Hidden choices are corrected only on the next RefreshData,
                     // such as a GetProperties call.
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -84,7 +84,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 _O14 = value;
                 if (PropertyChanged != null) {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -101,7 +101,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 _O21 = value;
                 if (PropertyChanged != null) {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -118,7 +118,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 _O26 = value;
                 if (PropertyChanged != null) {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -135,7 +135,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 _O31 = value;
                 if (PropertyChanged != null) {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -152,7 +152,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 _O30 = value;
                 if (PropertyChanged != null) {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -169,7 +169,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 _O32 = value;
                 if (PropertyChanged != null) {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -186,7 +186,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 _O33 = value;
                 if (PropertyChanged != null) {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }

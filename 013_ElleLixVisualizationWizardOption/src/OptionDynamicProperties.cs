@@ -165,13 +165,13 @@ namespace ElleLix.Visualization.WizardOptions
       set
       {
         this._O4 = value;
-        // The event is raised with null event args and no property name, so handlers must treat it
-        // as "something changed" and must not read PropertyName without a null check. Setting a
+        // The event is raised with an empty property name, so handlers must treat it
+        // as "something changed". Setting a
         // value does not run RefreshData, so LabelType is only re-validated on the next
         // GetProperties, GetAllProperties or OverriddenValues set.
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -191,7 +191,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O5 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -211,7 +211,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O3 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -231,7 +231,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O6 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -251,7 +251,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O7 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -271,7 +271,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O8 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -291,7 +291,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O9 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -311,7 +311,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O10 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -331,7 +331,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O11 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -351,7 +351,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O12 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -371,7 +371,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O13 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -391,7 +391,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O14 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -411,7 +411,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O15 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -431,7 +431,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O16 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -451,7 +451,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O17 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -471,7 +471,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O18 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -491,7 +491,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O19 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -511,7 +511,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O20 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -531,7 +531,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O21 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -551,7 +551,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O22 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -571,7 +571,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O23 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -591,7 +591,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O24 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -611,7 +611,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O25 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -631,7 +631,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O26 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -651,7 +651,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O27 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -671,7 +671,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O28 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -691,7 +691,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O29 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -711,7 +711,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O30 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -731,7 +731,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O31 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -751,7 +751,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O32 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -771,7 +771,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O33 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -791,7 +791,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O34 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -811,7 +811,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O35 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -831,7 +831,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O36 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -851,7 +851,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O37 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -871,7 +871,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O38 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -891,7 +891,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O39 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -911,7 +911,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O40 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -931,7 +931,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O41 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -951,7 +951,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O42 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -971,7 +971,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O43 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -991,7 +991,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O44 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -1011,7 +1011,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O45 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -1031,7 +1031,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O46 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -1051,7 +1051,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O47 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -1071,7 +1071,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O48 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -1091,7 +1091,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O49 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -1111,7 +1111,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O50 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -1131,7 +1131,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O51 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -1151,7 +1151,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O52 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -1171,7 +1171,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O53 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -1191,7 +1191,7 @@ namespace ElleLix.Visualization.WizardOptions
         this._O54 = value;
         if (this._PropertyChanged != null)
         {
-          this._PropertyChanged(this, null);
+          this._PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }

@@ -750,12 +750,12 @@ private bool C69()
       set
       {
         _O4 = value;
-        // The event is raised with null arguments, so handlers cannot tell which option changed
+        // The event is raised with an empty property name, so handlers cannot tell which option changed
         // and must re-read all of them. No validation runs here; fallbacks apply on the next
         // refresh.
         if (this.PropertyChanged != null)
         {
-          this.PropertyChanged(this, null);
+          this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -776,7 +776,7 @@ private bool C69()
         _O7 = value;
         if (this.PropertyChanged != null)
         {
-          this.PropertyChanged(this, null);
+          this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -797,7 +797,7 @@ private bool C69()
         _O10 = value;
         if (this.PropertyChanged != null)
         {
-          this.PropertyChanged(this, null);
+          this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -818,7 +818,7 @@ private bool C69()
         _O28 = value;
         if (this.PropertyChanged != null)
         {
-          this.PropertyChanged(this, null);
+          this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -839,7 +839,7 @@ private bool C69()
         _O14 = value;
         if (this.PropertyChanged != null)
         {
-          this.PropertyChanged(this, null);
+          this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -860,7 +860,7 @@ private bool C69()
         _O20 = value;
         if (this.PropertyChanged != null)
         {
-          this.PropertyChanged(this, null);
+          this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -881,7 +881,7 @@ private bool C69()
         _O29 = value;
         if (this.PropertyChanged != null)
         {
-          this.PropertyChanged(this, null);
+          this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -902,7 +902,7 @@ private bool C69()
         _O24 = value;
         if (this.PropertyChanged != null)
         {
-          this.PropertyChanged(this, null);
+          this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -923,7 +923,7 @@ private bool C69()
         _O30 = value;
         if (this.PropertyChanged != null)
         {
-          this.PropertyChanged(this, null);
+          this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -944,7 +944,7 @@ private bool C69()
         _O31 = value;
         if (this.PropertyChanged != null)
         {
-          this.PropertyChanged(this, null);
+          this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -965,7 +965,7 @@ private bool C69()
         _O32 = value;
         if (this.PropertyChanged != null)
         {
-          this.PropertyChanged(this, null);
+          this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -986,7 +986,7 @@ private bool C69()
         _O27 = value;
         if (this.PropertyChanged != null)
         {
-          this.PropertyChanged(this, null);
+          this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -1007,7 +1007,7 @@ private bool C69()
         _O33 = value;
         if (this.PropertyChanged != null)
         {
-          this.PropertyChanged(this, null);
+          this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -1028,7 +1028,7 @@ private bool C69()
         _O34 = value;
         if (this.PropertyChanged != null)
         {
-          this.PropertyChanged(this, null);
+          this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -1049,7 +1049,7 @@ private bool C69()
         _O35 = value;
         if (this.PropertyChanged != null)
         {
-          this.PropertyChanged(this, null);
+          this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -1070,7 +1070,7 @@ private bool C69()
         _O36 = value;
         if (this.PropertyChanged != null)
         {
-          this.PropertyChanged(this, null);
+          this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -1091,7 +1091,7 @@ private bool C69()
         _O37 = value;
         if (this.PropertyChanged != null)
         {
-          this.PropertyChanged(this, null);
+          this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -1112,7 +1112,7 @@ private bool C69()
         _O38 = value;
         if (this.PropertyChanged != null)
         {
-          this.PropertyChanged(this, null);
+          this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }
@@ -1133,7 +1133,7 @@ private bool C69()
         _O39 = value;
         if (this.PropertyChanged != null)
         {
-          this.PropertyChanged(this, null);
+          this.PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
         }
       }
     }

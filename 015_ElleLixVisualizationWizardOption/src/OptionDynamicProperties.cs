@@ -22,10 +22,10 @@ namespace ElleLix.Visualization.WizardOptions
                 get { return _O4; }
                 set {
                     _O4 = value;
-                    // Raised with null arguments, which listeners must tolerate. It does not name
+                    // Raised with an empty property name. It does not name
                     // the changed property. Setting a value does not run RefreshData; dependent
                     // corrections happen on the next GetProperties call.
-                    if (PropertyChanged != null) { PropertyChanged(this, null); }
+                    if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
                 } 
             }
             private EnumO4 _O4D = EnumO4.O1;
@@ -40,7 +40,7 @@ namespace ElleLix.Visualization.WizardOptions
                 get { return _O7; }
                 set {
                     _O7 = value;
-                    if (PropertyChanged != null) { PropertyChanged(this, null); }
+                    if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
                 } 
             }
             private EnumO7 _O7D = EnumO7.O5;
@@ -55,7 +55,7 @@ namespace ElleLix.Visualization.WizardOptions
                 get { return _O11; }
                 set {
                     _O11 = value;
-                    if (PropertyChanged != null) { PropertyChanged(this, null); }
+                    if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
                 } 
             }
             private EnumO11 _O11D = EnumO11.O8;
@@ -68,7 +68,7 @@ namespace ElleLix.Visualization.WizardOptions
                 get { return _O16; }
                 set {
                     _O16 = value;
-                    if (PropertyChanged != null) { PropertyChanged(this, null); }
+                    if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
                 } 
             }
             private bool _O16D = true;
@@ -83,7 +83,7 @@ namespace ElleLix.Visualization.WizardOptions
                 get { return _O15; }
                 set {
                     _O15 = value;
-                    if (PropertyChanged != null) { PropertyChanged(this, null); }
+                    if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
                 } 
             }
             private EnumO15 _O15D = EnumO15.O12;
@@ -96,7 +96,7 @@ namespace ElleLix.Visualization.WizardOptions
                 get { return _O17; }
                 set {
                     _O17 = value;
-                    if (PropertyChanged != null) { PropertyChanged(this, null); }
+                    if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
                 } 
             }
             private bool _O17D = true;
@@ -109,7 +109,7 @@ namespace ElleLix.Visualization.WizardOptions
                 get { return _O18; }
                 set {
                     _O18 = value;
-                    if (PropertyChanged != null) { PropertyChanged(this, null); }
+                    if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
                 } 
             }
             private bool _O18D = true;
@@ -122,7 +122,7 @@ namespace ElleLix.Visualization.WizardOptions
                 get { return _O19; }
                 set {
                     _O19 = value;
-                    if (PropertyChanged != null) { PropertyChanged(this, null); }
+                    if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
                 } 
             }
             private bool _O19D = true;
@@ -138,7 +138,7 @@ namespace ElleLix.Visualization.WizardOptions
                 get { return _O20; }
                 set {
                     _O20 = value;
-                    if (PropertyChanged != null) { PropertyChanged(this, null); }
+                    if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
                 } 
             }
             private bool _O20D;

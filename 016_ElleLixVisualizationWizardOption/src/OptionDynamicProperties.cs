@@ -24,10 +24,10 @@ namespace ElleLix.Visualization.WizardOptions
 		public EnumO3 O3
 		{
 			get { return _O3; }
-			// The changed event carries null args, which bindings read as a signal that all
+			// The changed event carries an empty property name, which bindings read as a signal that all
 			// properties may have changed, because options hide one another. The same applies to
 			// the other setters.
-			set { _O3 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+			set { _O3 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
 		}
 		private EnumO3 _O3;
 		private EnumO3 _O3D;
@@ -48,7 +48,7 @@ namespace ElleLix.Visualization.WizardOptions
 		public bool O8
 		{
 			get { return _O8; }
-			set { _O8 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+			set { _O8 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
 		}
 		private bool _O8;
 		private bool _O8D;
@@ -63,7 +63,7 @@ namespace ElleLix.Visualization.WizardOptions
 		public bool O9 
 		{
 			get { return _O9; }
-			set { _O9 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+			set { _O9 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
 		}
 		private bool _O9 = true;
 		private bool _O9D = true;
@@ -82,7 +82,7 @@ namespace ElleLix.Visualization.WizardOptions
 		public EnumO7 O7
 		{
 			get { return _O7; }
-			set { _O7 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+			set { _O7 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
 		}
 		private EnumO7 _O7;
 		private EnumO7 _O7D;
@@ -104,7 +104,7 @@ namespace ElleLix.Visualization.WizardOptions
 		public bool O10 
 		{
 			get { return _O10; }
-			set { _O10 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+			set { _O10 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
 		}
 		private bool _O10 = true;
 		private bool _O10D = true;
@@ -123,7 +123,7 @@ namespace ElleLix.Visualization.WizardOptions
 		public bool O11 
 		{
 			get { return _O11; }
-			set { _O11 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+			set { _O11 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
 		}
 		private bool _O11;
 		private bool _O11D;
@@ -139,7 +139,7 @@ namespace ElleLix.Visualization.WizardOptions
 		public bool O12 
 		{
 			get { return _O12; }
-			set { _O12 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+			set { _O12 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
 		}
 		private bool _O12;
 		private bool _O12D;

@@ -183,8 +183,8 @@ namespace ElleLix.Visualization.WizardOptions
         [Bindable(true)]
         public EnumO3 O3
         {
-            // Every option setter below raises the event with null arguments, so subscribers must
-            // not read e.PropertyName. The setters also never call RefreshData: a value made
+            // Every option setter below raises the event with an empty property name, so subscribers
+            // cannot tell which option changed. The setters also never call RefreshData: a value made
             // invalid by this change stays stored until GetProperties, GetAllProperties or the
             // OverriddenValues setter runs.
             get { return _O3; }
@@ -192,7 +192,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O3 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -207,7 +207,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O8 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -222,7 +222,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O16 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -237,7 +237,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O21 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -252,7 +252,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O26 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -267,7 +267,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O30 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -282,7 +282,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O34 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -297,7 +297,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O37 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -312,7 +312,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O49 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -327,7 +327,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O41 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -342,7 +342,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O50 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -357,7 +357,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O51 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -372,7 +372,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O52 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -387,7 +387,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O44 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -402,7 +402,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O48 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -417,7 +417,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O53 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -432,7 +432,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O54 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -447,7 +447,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O55 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -462,7 +462,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O56 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -477,7 +477,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O57 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -492,7 +492,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O58 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -507,7 +507,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O59 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -522,7 +522,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O60 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -537,7 +537,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O61 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
 
@@ -552,7 +552,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O62 = value;
                 if (_handler != null)
-                    _handler(this, null); // We pass null because we don't need to specify which property.
+                    _handler(this, new PropertyChangedEventArgs(string.Empty)); // We pass an empty name because we don't need to specify which property.
             }
         }
         #endregion 1.3

@@ -53,11 +53,11 @@ public EnumO11 O11
 			get { return _O11; }
 			set 
 			{   _O11 = value;
-				// The event is raised with null arguments on every set, even when the value is the
+				// The event is raised with an empty property name on every set, even when the value is the
 				// same, so listeners cannot tell which property changed.
 				if (this.propertyChanged != null)
 				{
-					this.propertyChanged(this, null);
+					this.propertyChanged(this, new PropertyChangedEventArgs(string.Empty));
 				}
 			}
 }
@@ -75,7 +75,7 @@ public bool O16
 			{   _O16 = value;
 				if (this.propertyChanged != null)
 				{
-					this.propertyChanged(this, null);
+					this.propertyChanged(this, new PropertyChangedEventArgs(string.Empty));
 				}
 			}
 }
@@ -93,7 +93,7 @@ public bool O17
 			{   _O17 = value;
 				if (this.propertyChanged != null)
 				{
-					this.propertyChanged(this, null);
+					this.propertyChanged(this, new PropertyChangedEventArgs(string.Empty));
 				}
 			}
 }
@@ -111,7 +111,7 @@ public bool O18
 			{   _O18 = value;
 				if (this.propertyChanged != null)
 				{
-					this.propertyChanged(this, null);
+					this.propertyChanged(this, new PropertyChangedEventArgs(string.Empty));
 				}
 			}
 }
@@ -133,7 +133,7 @@ public EnumO15 O15
 			{   _O15 = value;
 				if (this.propertyChanged != null)
 				{
-					this.propertyChanged(this, null);
+					this.propertyChanged(this, new PropertyChangedEventArgs(string.Empty));
 				}
 			}
 }

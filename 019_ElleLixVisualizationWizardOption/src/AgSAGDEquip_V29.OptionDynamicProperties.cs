@@ -33,7 +33,7 @@ namespace ElleLix.Visualization.WizardOptions
             get { return _O19;  }
             // The setter does not fix up dependent choices. Those are reconciled the next time the
             // properties are listed.
-            set { _O19 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O19 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         [TypeConverter(typeof(ChoiceGroupTypeConverter))]
@@ -55,7 +55,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Basic shows only those Wizard Options that define the default symbol configuration. Advanced shows a set of additional Wizard Options. ")]
         public EnumO16 O16 { 
             get { return _O16;  }
-            set { _O16 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O16 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         [TypeConverter(typeof(ChoiceGroupTypeConverter))]
@@ -79,7 +79,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Determines the number of equipment operating states that can be shown by the Equipment Status indicator. Basic= 2 states, Advanced=4 states, All=6 states.")]
         public EnumO23 O23 { 
             get { return _O23;  }
-            set { _O23 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O23 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         [TypeConverter(typeof(ChoiceGroupTypeConverter))]
@@ -101,7 +101,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Determines the type of equipment represented by the symbol, which can be either an agitator or settler.")]
         public EnumO3 O3 { 
             get { return _O3;  }
-            set { _O3 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O3 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         [TypeConverter(typeof(ChoiceGroupTypeConverter))]
@@ -125,7 +125,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("These options determine how the symbol's label is specified. StaticText, which is a static string set from the Substitute Strings function. CustomPropertyLabel, which can be a dynamic name associated with the value of a symbol custom property. ObjectTagname, which can be associated with an object's tagname.")]
         public EnumO10 O10 { 
             get { return _O10;  }
-            set { _O10 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O10 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         [TypeConverter(typeof(ChoiceGroupTypeConverter))]
@@ -147,7 +147,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Indicates if an agitator or settler motor runs at fixed or variable speeds. To use a variable speed motor, set MotorType to Variable, set the SpeedController Wizard Option to True, and set the related speed controller Wizard Options. The speed controller meter shows the commanded motor speed.")]
         public EnumO6 O6 { 
             get { return _O6;  }
-            set { _O6 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O6 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         [TypeConverter(typeof(ChoiceGroupTypeConverter))]
@@ -169,7 +169,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Determines how the engineering units label is specified. StaticText, which is a static string set from the Substitute Strings function. CustomPropertyLabel, defined by the Label custom property.")]
         public EnumO13 O13 { 
             get { return _O13;  }
-            set { _O13 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O13 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Makes the symbol's descriptive Label available. At run time, the label is shown or hidden using the LabelVisible custom property.")]
         public bool O24 { 
             get { return _O24;  }
-            set { _O24 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O24 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O25;
@@ -195,7 +195,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables a numeric display of the current  process value next to the meter symbol.")]
         public bool O25 { 
             get { return _O25;  }
-            set { _O25 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O25 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O26;
@@ -206,7 +206,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the display of the engineering units label of the numeric process value.")]
         public bool O26 { 
             get { return _O26;  }
-            set { _O26 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O26 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O27 = true;
@@ -217,7 +217,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the display of the data quality status indicator.")]
         public bool O27 { 
             get { return _O27;  }
-            set { _O27 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O27 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O28;
@@ -228,7 +228,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the display of the Equipment Mode indicator. When True, the Equipment Mode indicator shows the control mode of a motor, which can be: M=Manual, A=Automatic, or C=Cascade.")]
         public bool O28 { 
             get { return _O28;  }
-            set { _O28 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O28 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O29;
@@ -239,7 +239,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the display of the variable speed motor controller.")]
         public bool O29 { 
             get { return _O29;  }
-            set { _O29 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O29 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O30;
@@ -250,7 +250,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the display of the speed controller mode indicator, which appears to the right of the variable speed motor controller.")]
         public bool O30 { 
             get { return _O30;  }
-            set { _O30 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O30 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O31;
@@ -261,7 +261,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the display of the commanded value indicator on a variable speed motor controller. When True, set the SpeedCtlPVCmd custom property to a percentage reference value.")]
         public bool O31 { 
             get { return _O31;  }
-            set { _O31 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O31 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O32;
@@ -272,7 +272,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the numeric display of the speed motor controller's output percentage.")]
         public bool O32 { 
             get { return _O32;  }
-            set { _O32 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O32 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O33;
@@ -283,7 +283,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the display of the amperage of a speed controller. Set the AmpsPV custom property to a reference value.")]
         public bool O33 { 
             get { return _O33;  }
-            set { _O33 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O33 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O34;
@@ -294,7 +294,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the display of the engineering units associated with the amperage of a speed controller")]
         public bool O34 { 
             get { return _O34;  }
-            set { _O34 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O34 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O35;
@@ -305,7 +305,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the display of the amperage rate of change indicator arrow that appears next to the variable speed controller's numeric process value.")]
         public bool O35 { 
             get { return _O35;  }
-            set { _O35 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O35 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O36;
@@ -316,7 +316,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the display of the Equipment Status indicator, which indicates each equipment operating state. When True, set the symbol's EquipState* Boolean custom properties. ")]
         public bool O36 { 
             get { return _O36;  }
-            set { _O36 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O36 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O37;
@@ -327,7 +327,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the display of alarm limit markers on the meter")]
         public bool O37 { 
             get { return _O37;  }
-            set { _O37 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O37 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O38;
@@ -338,7 +338,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the display of the HiHi alarm limit indicator line on a meter. When True, set the AlarmHiHiLimit custom property to a reference value.")]
         public bool O38 { 
             get { return _O38;  }
-            set { _O38 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O38 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O39;
@@ -349,7 +349,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the display of the Hi alarm limit indicator line on a meter. When True, set the AlarmHiLimit custom property to a reference value")]
         public bool O39 { 
             get { return _O39;  }
-            set { _O39 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O39 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O40;
@@ -360,7 +360,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the display of the Lo alarm limit indicator line on a meter. When True, set the AlarmLoLimit custom property to a reference value.")]
         public bool O40 { 
             get { return _O40;  }
-            set { _O40 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O40 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O41;
@@ -371,7 +371,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the display of the LoLo alarm limit indicator line on a meter. When True, set the AlarmLoLoLimit custom property to a reference value.")]
         public bool O41 { 
             get { return _O41;  }
-            set { _O41 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O41 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O42;
@@ -382,7 +382,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the display of the connector between two meter symbols to show related process values. When True, set the group of PVHistorical custom properties to current and historical process value references, which include the following: PVHistorical1Received, PVHistorical1X, PVHistorical1Y, PVHistorical2Received, PVHistorical2X, PVHistorical2Y, PVHistorical3Received, PVHistorical3X, PVHistorical3Y, PVX, and PVY.")]
         public bool O42 { 
             get { return _O42;  }
-            set { _O42 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O42 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O43;
@@ -393,7 +393,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the display of a shaded area on the meter that represents the optimal range in which a motor should operate. When True, set the PVRangeOptimalMax and PVRangeOptimalMin custom properties to values that indicate the maximum and minimum limits of the optimal range.")]
         public bool O43 { 
             get { return _O43;  }
-            set { _O43 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O43 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O44;
@@ -404,7 +404,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the display of the Tracker indicator line on the meter. When True, set the Tracker custom property to a reference value.")]
         public bool O44 { 
             get { return _O44;  }
-            set { _O44 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O44 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O45;
@@ -415,7 +415,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the display of a setpoint line on the meter. When True, set the SP custom property to a reference value.")]
         public bool O45 { 
             get { return _O45;  }
-            set { _O45 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O45 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O46;
@@ -426,7 +426,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the display of a rate of change arrow that points up or down to indicate if recent process values are increasing or decreasing. When True, set the ROCPercentMax custom property to an integer percent or a reference value.")]
         public bool O46 { 
             get { return _O46;  }
-            set { _O46 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O46 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O47;
@@ -437,7 +437,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Enables the display of a meter's entire operating range when the current process value is outside of normal operating limits. Upper and lower flags appear on the meter when in full range mode. When True, set the PVRangeOperatingMin and PVRangeOperatingMax custom properties to references that indicate the minimum and maximum limits of the normal operating range. ")]
         public bool O47 { 
             get { return _O47;  }
-            set { _O47 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O47 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         private bool _O48;
@@ -448,7 +448,7 @@ namespace ElleLix.Visualization.WizardOptions
         [Description("Defines whether an Alarm Border is shown during an alarm state. When True, set the following custom properties to reference values to enable Alarm Border animation: AlarmMostUrgentAcked, AlarmMostUrgentInAlarm, AlarmMostUrgentMode, AlarmMostUrgentSeverity, AlarmMostUrgentShelved, and AlarmIndicatorVisible.")]
         public bool O48 { 
             get { return _O48;  }
-            set { _O48 = value; if (PropertyChanged != null) PropertyChanged(this, null); } 
+            set { _O48 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } 
         }
 
         #region WizardOptionTypes
@@ -1108,8 +1108,8 @@ namespace ElleLix.Visualization.WizardOptions
 
         #region interface
         /// <summary>
-        /// Every setter raises this with null event arguments, even when the value is unchanged.
-        /// Handlers must not read PropertyName, and should treat every event as "anything may have
+        /// Every setter raises this with an empty property name, even when the value is unchanged.
+        /// Handlers should treat every event as "anything may have
         /// changed".
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;

@@ -581,11 +581,11 @@ namespace ElleLix.Visualization.WizardOptions
             set
             {
                 _O8 = value;
-                // The event is raised with null arguments, so a listener cannot tell which option
+                // The event is raised with an empty property name, so a listener cannot tell which option
                 // changed and has to re-read the whole object. The setters do not apply the choice
                 // rules; GetProperties and RefreshData do.
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -600,7 +600,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O9 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -615,7 +615,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O10 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -630,7 +630,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O11 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -645,7 +645,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O12 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -660,7 +660,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O13 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -675,7 +675,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O14 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -690,7 +690,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O4 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -705,7 +705,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O15 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -720,7 +720,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O7 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -735,7 +735,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O16 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -750,7 +750,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O17 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 

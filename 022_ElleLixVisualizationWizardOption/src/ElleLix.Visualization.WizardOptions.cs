@@ -24,11 +24,11 @@ namespace ElleLix.Visualization.WizardOptions
             set 
             {
                 // Each setter stores the value without clamping. Rules are re-applied on the next
-                // GetProperties. The event passes null as the event args, which the setter
-                // supplies in place of a property name; it is the same in every setter below.
+                // GetProperties. The event passes an empty property name, which the setter
+                // supplies in place of the option's name; it is the same in every setter below.
                 _O3 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private EnumO3 _O3;
         /// <summary>
@@ -51,7 +51,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O8 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private EnumO8 _O8;
         private EnumO8 _O8D;
@@ -70,7 +70,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O16 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private EnumO16 _O16;
         private EnumO16 _O16D;
@@ -89,7 +89,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O23 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private EnumO23 _O23;
         private EnumO23 _O23D;
@@ -108,7 +108,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O27 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private EnumO27 _O27;
         private EnumO27 _O27D;
@@ -127,7 +127,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O31 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private EnumO31 _O31;
         private EnumO31 _O31D;
@@ -146,7 +146,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O34 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private EnumO34 _O34;
         private EnumO34 _O34D;
@@ -165,7 +165,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O46 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private bool _O46 = true;
         /// <summary>
@@ -188,7 +188,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O38 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private EnumO38 _O38;
         private EnumO38 _O38D;
@@ -207,7 +207,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O47 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private bool _O47;
         private bool _O47D;
@@ -226,7 +226,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O48 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private bool _O48;
         private bool _O48D;
@@ -245,7 +245,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O49 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private bool _O49 = true;
         /// <summary>
@@ -267,7 +267,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O41 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private EnumO41 _O41;
         private EnumO41 _O41D;
@@ -286,7 +286,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O45 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private EnumO45 _O45;
         private EnumO45 _O45D;
@@ -305,7 +305,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O50 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private bool _O50 = true;
         /// <summary>
@@ -327,7 +327,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O51 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private bool _O51;
         private bool _O51D;
@@ -346,7 +346,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O52 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private bool _O52;
         private bool _O52D;
@@ -365,7 +365,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O53 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private bool _O53;
         private bool _O53D;
@@ -384,7 +384,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O54 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private bool _O54;
         private bool _O54D;
@@ -403,7 +403,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O55 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private bool _O55;
         private bool _O55D;
@@ -422,7 +422,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O56 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private bool _O56;
         private bool _O56D;
@@ -441,7 +441,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O57 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private bool _O57;
         private bool _O57D;
@@ -460,7 +460,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O58 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private bool _O58;
         private bool _O58D;
@@ -479,7 +479,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O59 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         } private bool _O59;
         private bool _O59D;

@@ -30,10 +30,10 @@ private EnumO11 _O11D = EnumO11.O10;
             set
             {
                 _O11 = value;
-                // Raised with null event arguments, so listeners cannot tell which property
+                // Raised with an empty property name, so listeners cannot tell which property
                 // changed and must re-read everything.
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -47,7 +47,7 @@ private bool _O12D = true;
             {
                 _O12 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -61,7 +61,7 @@ private bool _O13D = true;
             {
                 _O13 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -75,7 +75,7 @@ private bool _O14D = true;
             {
                 _O14 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -89,7 +89,7 @@ private bool _O15D = true;
             {
                 _O15 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -103,7 +103,7 @@ private bool _O16D = true;
             {
                 _O16 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 

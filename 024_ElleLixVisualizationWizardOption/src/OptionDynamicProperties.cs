@@ -433,81 +433,81 @@ namespace ElleLix.Visualization.WizardOptions
 
 
         /// <summary>
-        /// Each setter raises PropertyChanged with null event arguments rather than a property
-        /// name, so handlers cannot rely on e being non-null. No RefreshData runs on set;
+        /// Each setter raises PropertyChanged with an empty name rather than a property
+        /// name, so handlers cannot tell which option changed. No RefreshData runs on set;
         /// corrections wait for the next GetProperties or restore.
         /// </summary>
         [Browsable(true), Bindable(true)]
         [Category("\t\t\t\t\t\t\tWizard Options"), DescriptionAttribute("Determines the type of equipment represented by the symbol.")]
-        public EnumO3 O3 { get { return _O3; } set { _O3 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } } }
+        public EnumO3 O3 { get { return _O3; } set { _O3 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } } }
 
         [Browsable(true), Bindable(true)]
         [Category("\t\t\t\t\t\t\tWizard Options"), DescriptionAttribute(@"Indicates if a motor runs at fixed or variable speeds. To use a variable speed motor, set MotorType to Variable, set the ControllerOP Wizard Option to True, and set the related speed controller Wizard Options. The symbol shows a variable speed controller. ")]
-        public EnumO6 O6 { get { return _O6; } set { _O6 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } } }
+        public EnumO6 O6 { get { return _O6; } set { _O6 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } } }
 
         [Browsable(true), Bindable(true)]
         [Category("\t\t\t\t\t\t\tWizard Options"), DescriptionAttribute(@"Enables the display of one or more Equipment Status indicator graphic elements, which change appearance to indicate each equipment operating state. When True, set the symbol's set of EquipxState* Boolean custom properties. ")]
-        public bool O24 { get { return _O24; } set { _O24 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } } }
+        public bool O24 { get { return _O24; } set { _O24 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } } }
 
         [Browsable(true), Bindable(true)]
         [Category("\t\t\t\t\t\t\tWizard Options"), DescriptionAttribute(@"EquipmentStatusLevel specifies the number of equipment operating states that can be shown by an Equipment Status indicator. Basic=2 states, Advanced=4 states, All=6 states.")]
-        public EnumO10 O10 { get { return _O10; } set { _O10 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } } }
+        public EnumO10 O10 { get { return _O10; } set { _O10 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } } }
 
         [Browsable(true), Bindable(true)]
         [Category("\t\t\t\t\t\t\tWizard Options"), DescriptionAttribute("NumberOfEquipment indicates the number of pieces of similar equipment shown by the symbol.")]
-        public EnumO16 O16 { get { return _O16; } set { _O16 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } } }
+        public EnumO16 O16 { get { return _O16; } set { _O16 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } } }
 
         [Browsable(true), Bindable(true)]
         [Category("\t\t\t\t\t\t\tWizard Options"), DescriptionAttribute("Label enables the display of a descriptive label that appears above the symbol during run time.")]
-        public bool O25 { get { return _O25; } set { _O25 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } } }
+        public bool O25 { get { return _O25; } set { _O25 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } } }
 
         [Browsable(true), Bindable(true)]
         [Category("\t\t\t\t\t\t\tWizard Options"), DescriptionAttribute(@"LabelType determines how the symbol's label is specified.  StaticText, which is a static string set from the symbol's Substitute Strings function. CustomPropertyLabel, which can be a dynamic name associated with the value of the Label custom property. ObjectTagname, which can be a dynamic name associated with the object tagname of the symbol.")]
-        public EnumO20 O20 { get { return _O20; } set { _O20 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } } }
+        public EnumO20 O20 { get { return _O20; } set { _O20 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } } }
 
         [Browsable(true), Bindable(true)]
         [Category("\t\t\t\t\t\t\tWizard Options"), DescriptionAttribute("Enables the display of a meter that shows the amperage used by the motor. When True, set the AmpsPV, AmpsPVMax, and AmpsPVMin custom properties to references.")]
-        public bool O26 { get { return _O26; } set { _O26 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } } }
+        public bool O26 { get { return _O26; } set { _O26 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } } }
 
         [Browsable(true), Bindable(true)]
         [Category("\t\t\t\t\t\t\tWizard Options"), DescriptionAttribute("QualityStatusIndicator enables the display of the data quality status indicator. ")]
-        public bool O27 { get { return _O27; } set { _O27 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } } }
+        public bool O27 { get { return _O27; } set { _O27 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } } }
 
         [Browsable(true), Bindable(true)]
         [Category("\t\t\t\t\t\t\tWizard Options"), DescriptionAttribute("Shows or hides connection points in ElleLix Graphic Editor during design time.  In case of undesired connectors that appear on top of an embedded symbol, use the Order option from the Arrange menu and select BringToFront of the symbol or SendToBack of the specific connector.")]
-        public bool O28 { get { return _O28; } set { _O28 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } } }
+        public bool O28 { get { return _O28; } set { _O28 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } } }
 
         [Browsable(true), Bindable(true)]
         [Category("\t\t\t\t\t\t\tWizard Options"), DescriptionAttribute("Basic shows only those Wizard Options that define the default symbol configuration. Advanced shows a set of additional Wizard Options.")]
-        public EnumO23 O23 { get { return _O23; } set { _O23 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } } }
+        public EnumO23 O23 { get { return _O23; } set { _O23 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } } }
 
         [Browsable(true), Bindable(true)]
         [Category("\t\t\t\t\t\t\tWizard Options"), DescriptionAttribute("Enables the display of the Equipment Mode indicator icon, which indicates the control mode of equipment. When True, set the EquipxMode* custom properties to reference values.")]
-        public bool O29 { get { return _O29; } set { _O29 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } } }
+        public bool O29 { get { return _O29; } set { _O29 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } } }
 
         [Browsable(true), Bindable(true)]
         [Category("\t\t\t\t\t\t\tWizard Options"), DescriptionAttribute("Enables the display of a variable speed motor controller output meter represented by a horizontal bar with percentage fill animation.")]
-        public bool O30 { get { return _O30; } set { _O30 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } } }
+        public bool O30 { get { return _O30; } set { _O30 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } } }
 
         [Browsable(true), Bindable(true)]
         [Category("\t\t\t\t\t\t\tWizard Options"), DescriptionAttribute("Enables the display of the speed controller mode indicator, which appears to the right of the variable speed controller output met")]
-        public bool O31 { get { return _O31; } set { _O31 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } } }
+        public bool O31 { get { return _O31; } set { _O31 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } } }
 
         [Browsable(true), Bindable(true)]
         [Category("\t\t\t\t\t\t\tWizard Options"), DescriptionAttribute("Enables the display of a small triangular icon beneath the variable speed controller output meter that represents the current commanded value.")]
-        public bool O32 { get { return _O32; } set { _O32 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } } }
+        public bool O32 { get { return _O32; } set { _O32 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } } }
 
         [Browsable(true), Bindable(true)]
         [Category("\t\t\t\t\t\t\tWizard Options"), DescriptionAttribute("Enables the display of a numeric percentage beneath the variable speed controller output meter.")]
-        public bool O33 { get { return _O33; } set { _O33 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } } }
+        public bool O33 { get { return _O33; } set { _O33 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } } }
 
         [Browsable(true), Bindable(true)]
         [Category("\t\t\t\t\t\t\tWizard Options"), DescriptionAttribute("Enables the display of the Safety System icon that indicates the type of safety system. When True, set the Safety* custom properties to reference values.")]
-        public bool O34 { get { return _O34; } set { _O34 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } } }
+        public bool O34 { get { return _O34; } set { _O34 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } } }
 
         [Browsable(true), Bindable(true)]
         [Category("\t\t\t\t\t\t\tWizard Options"), DescriptionAttribute("Defines whether an Alarm Border is shown during an alarm state. When True, set the following custom properties to reference values to enable Alarm Border animation: AlarmMostUrgentAcked, AlarmMostUrgentInAlarm, AlarmMostUrgentMode, AlarmMostUrgentSeverity, AlarmMostUrgentShelved, and AlarmIndicatorVisible.")]
-        public bool O35 { get { return _O35; } set { _O35 = value; if (PropertyChanged != null) { PropertyChanged(this, null); } } }
+        public bool O35 { get { return _O35; } set { _O35 = value; if (PropertyChanged != null) { PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); } } }
         #endregion
 
         #region "properties fields"

@@ -169,7 +169,7 @@ namespace ElleLix.Visualization.WizardOptions
                 return _O5;  
 
             }
-            // Raises PropertyChanged with null event arguments, so listeners get no property name.
+            // Raises PropertyChanged with an empty property name, so listeners get no option name.
             // The setter neither calls RefreshData nor skips assignments that do not change the
             // value.
             set 
@@ -177,7 +177,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O5 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -210,7 +210,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O8 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -243,7 +243,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O11 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -276,7 +276,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O29 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -310,7 +310,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O15 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -343,7 +343,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O21 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -376,7 +376,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O30 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -409,7 +409,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O25 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -442,7 +442,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O31 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -475,7 +475,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O32 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -508,7 +508,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O28 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -541,7 +541,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O33 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -574,7 +574,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O34 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -608,7 +608,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O35 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -642,7 +642,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O36 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -675,7 +675,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O37 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -708,7 +708,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O38 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -742,7 +742,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O39 = value;
                 if (PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }

@@ -433,7 +433,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O6 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -453,7 +453,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O11 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -473,7 +473,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O15 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -493,7 +493,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O20 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -513,7 +513,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O24 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -533,7 +533,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O27 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -552,7 +552,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O3 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -572,7 +572,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O30 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -591,7 +591,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O31 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -611,7 +611,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O32 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -631,7 +631,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O33 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -651,7 +651,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O34 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -671,7 +671,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O35 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -691,7 +691,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O36 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -710,7 +710,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O37 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -730,7 +730,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O38 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -750,7 +750,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O39 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -770,7 +770,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O40 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -790,7 +790,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O41 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -810,7 +810,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O42 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -830,7 +830,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O43 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -850,7 +850,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O44 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -870,7 +870,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O45 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }
@@ -890,7 +890,7 @@ namespace ElleLix.Visualization.WizardOptions
               _O46 = value;
               if (null != PropertyChanged)
               {
-                 PropertyChanged(this, null); 
+                 PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
               }
             }
         }

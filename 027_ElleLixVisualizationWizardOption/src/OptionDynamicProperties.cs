@@ -192,13 +192,13 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 return _O3;
             }
-            // Setters raise PropertyChanged with null args, so listeners must treat the event as
+            // Setters raise PropertyChanged with an empty property name, so listeners must treat the event as
             // "something changed" rather than reading a property name.
             set
             {
                 _O3 = value;
                 if (_PropertyChanged != null)
-                    _PropertyChanged(this, null);
+                    _PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
         private bool _O4 = true, _O4D = true;
@@ -220,7 +220,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O4 = value;
                 if (_PropertyChanged != null)
-                    _PropertyChanged(this, null);
+                    _PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
         private bool _O5 = true, _O5D = true;
@@ -242,7 +242,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O5 = value;
                 if (_PropertyChanged != null)
-                    _PropertyChanged(this, null);
+                    _PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
         private bool _O6, _O6D;
@@ -264,7 +264,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O6 = value;
                 if (_PropertyChanged != null)
-                    _PropertyChanged(this, null);
+                    _PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
         private bool _O7, _O7D;
@@ -286,7 +286,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O7 = value;
                 if (_PropertyChanged != null)
-                    _PropertyChanged(this, null);
+                    _PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 

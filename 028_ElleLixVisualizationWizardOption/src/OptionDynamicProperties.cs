@@ -883,8 +883,8 @@ namespace ElleLix.Visualization.WizardOptions
         #endregion
         
         /// <summary>
-        /// Every setter raises this with null event args. Handlers must not read PropertyName, and
-        /// they receive no hint of which option changed.
+        /// Every setter raises this with an empty property name, so handlers
+        /// receive no hint of which option changed.
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -1203,7 +1203,7 @@ namespace ElleLix.Visualization.WizardOptions
             get { return _O4; }
             // Setting a value does not re-run the rules. Dependent options appear or disappear
             // only on the next GetProperties call.
-            set { _O4 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O4 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O5 = false;
@@ -1219,7 +1219,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O5
         {
             get { return _O5; }
-            set { _O5 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O5 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         /// <summary>
@@ -1242,7 +1242,7 @@ namespace ElleLix.Visualization.WizardOptions
             get { return _O3; }
             // The grid can store a choice that the rules disallow. RefreshData replaces it on the
             // next listing or restore.
-            set { _O3 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O3 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O6 = true;
@@ -1257,7 +1257,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O6
         {
             get { return _O6; }
-            set { _O6 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O6 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O7 = false;
@@ -1274,7 +1274,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O7
         {
             get { return _O7; }
-            set { _O7 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O7 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O8 = false;
@@ -1291,7 +1291,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O8
         {
             get { return _O8; }
-            set { _O8 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O8 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O9 = false;
@@ -1308,7 +1308,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O9
         {
             get { return _O9; }
-            set { _O9 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O9 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O10 = false;
@@ -1325,7 +1325,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O10
         {
             get { return _O10; }
-            set { _O10 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O10 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O11 = false;
@@ -1342,7 +1342,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O11
         {
             get { return _O11; }
-            set { _O11 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O11 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O12 = false;
@@ -1361,7 +1361,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O12
         {
             get { return _O12; }
-            set { _O12 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O12 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O13 = false;
@@ -1378,7 +1378,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O13
         {
             get { return _O13; }
-            set { _O13 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O13 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O14 = false;
@@ -1395,7 +1395,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O14
         {
             get { return _O14; }
-            set { _O14 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O14 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O15 = false;
@@ -1412,7 +1412,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O15
         {
             get { return _O15; }
-            set { _O15 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O15 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O16 = false;
@@ -1429,7 +1429,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O16
         {
             get { return _O16; }
-            set { _O16 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O16 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O17 = false;
@@ -1446,7 +1446,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O17
         {
             get { return _O17; }
-            set { _O17 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O17 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O18 = false;
@@ -1465,7 +1465,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O18
         {
             get { return _O18; }
-            set { _O18 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O18 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O19 = false;
@@ -1482,7 +1482,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O19
         {
             get { return _O19; }
-            set { _O19 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O19 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O20 = false;
@@ -1499,7 +1499,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O20
         {
             get { return _O20; }
-            set { _O20 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O20 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O21 = false;
@@ -1516,7 +1516,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O21
         {
             get { return _O21; }
-            set { _O21 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O21 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O22 = false;
@@ -1533,7 +1533,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O22
         {
             get { return _O22; }
-            set { _O22 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O22 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O23 = false;
@@ -1550,7 +1550,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O23
         {
             get { return _O23; }
-            set { _O23 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O23 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O24 = false;
@@ -1569,7 +1569,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O24
         {
             get { return _O24; }
-            set { _O24 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O24 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O25 = false;
@@ -1586,7 +1586,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O25
         {
             get { return _O25; }
-            set { _O25 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O25 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O26 = false;
@@ -1603,7 +1603,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O26
         {
             get { return _O26; }
-            set { _O26 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O26 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O27 = false;
@@ -1620,7 +1620,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O27
         {
             get { return _O27; }
-            set { _O27 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O27 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O28 = false;
@@ -1637,7 +1637,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O28
         {
             get { return _O28; }
-            set { _O28 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O28 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O29 = false;
@@ -1654,7 +1654,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O29
         {
             get { return _O29; }
-            set { _O29 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O29 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O30 = false;
@@ -1673,7 +1673,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O30
         {
             get { return _O30; }
-            set { _O30 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O30 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O31 = false;
@@ -1690,7 +1690,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O31
         {
             get { return _O31; }
-            set { _O31 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O31 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O32 = false;
@@ -1707,7 +1707,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O32
         {
             get { return _O32; }
-            set { _O32 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O32 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O33 = false;
@@ -1724,7 +1724,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O33
         {
             get { return _O33; }
-            set { _O33 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O33 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O34 = false;
@@ -1741,7 +1741,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O34
         {
             get { return _O34; }
-            set { _O34 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O34 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O35 = false;
@@ -1758,7 +1758,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O35
         {
             get { return _O35; }
-            set { _O35 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O35 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O36 = false;
@@ -1777,7 +1777,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O36
         {
             get { return _O36; }
-            set { _O36 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O36 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O37 = false;
@@ -1794,7 +1794,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O37
         {
             get { return _O37; }
-            set { _O37 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O37 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O38 = false;
@@ -1811,7 +1811,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O38
         {
             get { return _O38; }
-            set { _O38 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O38 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O39 = false;
@@ -1828,7 +1828,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O39
         {
             get { return _O39; }
-            set { _O39 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O39 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O40 = false;
@@ -1845,7 +1845,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O40
         {
             get { return _O40; }
-            set { _O40 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O40 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O41 = false;
@@ -1862,7 +1862,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O41
         {
             get { return _O41; }
-            set { _O41 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O41 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         bool _O42 = false;
@@ -1881,7 +1881,7 @@ namespace ElleLix.Visualization.WizardOptions
         public bool O42
         {
             get { return _O42; }
-            set { _O42 = value; if (PropertyChanged != null) PropertyChanged(this, null); }
+            set { _O42 = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); }
         }
 
         #endregion

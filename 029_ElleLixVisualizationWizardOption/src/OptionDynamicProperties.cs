@@ -181,7 +181,7 @@ namespace ElleLix.Visualization.WizardOptions
         private int choiceGroupCount = 10;
 
         /// <summary>
-        /// Raised by every property setter with null event args, so handlers get no property name
+        /// Raised by every property setter with an empty property name, so handlers get no option name
         /// and cannot tell which option changed.
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
@@ -205,7 +205,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O3 = value;
                 // The event is raised on every set, including one that stores the same value.
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -220,7 +220,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O8 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -235,7 +235,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O16 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -250,7 +250,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O20 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -265,7 +265,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O24 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -280,7 +280,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O28 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -295,7 +295,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O31 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -310,7 +310,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O43 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -325,7 +325,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O35 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -340,7 +340,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O44 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -355,7 +355,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O45 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -370,7 +370,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O46 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -385,7 +385,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O38 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -400,7 +400,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O42 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -415,7 +415,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O47 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -430,7 +430,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O48 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -445,7 +445,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O49 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -460,7 +460,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O50 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -475,7 +475,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O51 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -490,7 +490,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O52 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -505,7 +505,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O53 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -520,7 +520,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O54 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -535,7 +535,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O55 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -550,7 +550,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O56 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 

@@ -48,9 +48,9 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 _O11 = value;
                 if (PropertyChanged != null) {
-                    // A null property name tells listeners that all properties may have changed,
+                    // An empty property name tells listeners that all properties may have changed,
                     // which suits options whose visibility depends on one another.
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -69,7 +69,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 _O10 = value;
                 if (PropertyChanged != null) {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -88,7 +88,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 _O9 = value;
                 if (PropertyChanged != null) {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -107,7 +107,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 _O8 = value;
                 if (PropertyChanged != null) {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -126,7 +126,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 _O7 = value;
                 if (PropertyChanged != null) {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -155,7 +155,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 _O6 = value;
                 if (PropertyChanged != null) {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -180,7 +180,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 _O3 = value;
                 if (PropertyChanged != null) {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }

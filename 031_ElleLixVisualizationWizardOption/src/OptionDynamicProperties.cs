@@ -1017,8 +1017,8 @@ namespace ElleLix.Visualization.WizardOptions {
         [Bindable(true)]
         [Category("\t\t\t\t\t\t\tWizard Options")]
         public EnumO3 O3 {
-            // Each option setter only stores the value and raises PropertyChanged with null
-            // arguments. It does not apply rules or move other choices. That happens the next time
+            // Each option setter only stores the value and raises PropertyChanged with an empty
+            // property name. It does not apply rules or move other choices. That happens the next time
             // RefreshData runs, for example in GetProperties.
             get {
                 return this._O3;
@@ -1026,7 +1026,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O3 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1042,7 +1042,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O8 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1058,7 +1058,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O11 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1074,7 +1074,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O14 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1090,7 +1090,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O17 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1107,7 +1107,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O42 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1126,7 +1126,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O21 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1142,7 +1142,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O43 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1158,7 +1158,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O44 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1174,7 +1174,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O45 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1190,7 +1190,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O46 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1206,7 +1206,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O47 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1222,7 +1222,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O48 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1239,7 +1239,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O24 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1255,7 +1255,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O49 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1271,7 +1271,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O50 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1287,7 +1287,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O51 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1305,7 +1305,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O52 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1321,7 +1321,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O53 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1338,7 +1338,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O33 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1354,7 +1354,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O54 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1372,7 +1372,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O55 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1389,7 +1389,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O56 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1405,7 +1405,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O57 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1423,7 +1423,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O36 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1439,7 +1439,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O58 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1456,7 +1456,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O59 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1473,7 +1473,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O60 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1490,7 +1490,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O61 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1507,7 +1507,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O62 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1523,7 +1523,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O63 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1540,7 +1540,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O64 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1557,7 +1557,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O65 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1574,7 +1574,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O66 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1591,7 +1591,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O67 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -1607,7 +1607,7 @@ namespace ElleLix.Visualization.WizardOptions {
             set {
                 this._O41 = value;
                 if ((this.PropertyChangedEvent != null)) {
-                    this.PropertyChangedEvent(this, null);
+                    this.PropertyChangedEvent(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }

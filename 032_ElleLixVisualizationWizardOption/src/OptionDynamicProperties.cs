@@ -41,7 +41,7 @@ namespace ElleLix.Visualization.WizardOptions
                 // arguments, so they cannot tell which option changed.
                 if (this.PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -64,7 +64,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O2 = value;
                 if (this.PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -87,7 +87,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O3 = value;
                 if (this.PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -110,7 +110,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O4 = value;
                 if (this.PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -133,7 +133,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O5 = value;
                 if (this.PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -156,7 +156,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O6 = value;
                 if (this.PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -179,7 +179,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O7 = value;
                 if (this.PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }
@@ -202,7 +202,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O8 = value;
                 if (this.PropertyChanged != null)
                 {
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
                 }
             }
         }

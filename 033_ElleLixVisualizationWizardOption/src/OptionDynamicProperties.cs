@@ -68,12 +68,12 @@ namespace ElleLix.Visualization.WizardOptions
          }
          set 
          {
-            // Setters store the value and notify with null event args, so handlers must not read a
-            // property name. They do not run RefreshData, so dependent choices are only normalised
+            // Setters store the value and notify with an empty property name, so handlers cannot tell
+            // which option changed. They do not run RefreshData, so dependent choices are only normalised
             // on the next GetProperties or OverriddenValues set.
             _O18 = value;
             if (_propertyChangedEventHandler != null)
-               _propertyChangedEventHandler(this, null);
+               _propertyChangedEventHandler(this, new PropertyChangedEventArgs(string.Empty));
          }
       }
       /// <summary>
@@ -93,7 +93,7 @@ namespace ElleLix.Visualization.WizardOptions
          {
             _O4 = value;
             if (_propertyChangedEventHandler != null)
-               _propertyChangedEventHandler(this, null);
+               _propertyChangedEventHandler(this, new PropertyChangedEventArgs(string.Empty));
          }
       }
       /// <summary>
@@ -113,7 +113,7 @@ namespace ElleLix.Visualization.WizardOptions
          {
             _O19 = value;
             if (_propertyChangedEventHandler != null)
-               _propertyChangedEventHandler(this, null);
+               _propertyChangedEventHandler(this, new PropertyChangedEventArgs(string.Empty));
          }
       }
       /// <summary>
@@ -133,7 +133,7 @@ namespace ElleLix.Visualization.WizardOptions
          {
             _O7 = value;
             if (_propertyChangedEventHandler != null)
-               _propertyChangedEventHandler(this, null);
+               _propertyChangedEventHandler(this, new PropertyChangedEventArgs(string.Empty));
          }
       }
       /// <summary>
@@ -153,7 +153,7 @@ namespace ElleLix.Visualization.WizardOptions
          {
             _O20 = value;
             if (_propertyChangedEventHandler != null)
-               _propertyChangedEventHandler(this, null);
+               _propertyChangedEventHandler(this, new PropertyChangedEventArgs(string.Empty));
          }
       }
       /// <summary>
@@ -173,7 +173,7 @@ namespace ElleLix.Visualization.WizardOptions
          {
             _O10 = value;
             if (_propertyChangedEventHandler != null)
-               _propertyChangedEventHandler(this, null);
+               _propertyChangedEventHandler(this, new PropertyChangedEventArgs(string.Empty));
          }
       }
       /// <summary>
@@ -193,7 +193,7 @@ namespace ElleLix.Visualization.WizardOptions
          {
             _O21 = value;
             if (_propertyChangedEventHandler != null)
-               _propertyChangedEventHandler(this, null);
+               _propertyChangedEventHandler(this, new PropertyChangedEventArgs(string.Empty));
          }
       }
       /// <summary>
@@ -213,7 +213,7 @@ namespace ElleLix.Visualization.WizardOptions
          {
             _O13 = value;
             if (_propertyChangedEventHandler != null)
-               _propertyChangedEventHandler(this, null);
+               _propertyChangedEventHandler(this, new PropertyChangedEventArgs(string.Empty));
          }
       }
       /// <summary>
@@ -233,7 +233,7 @@ namespace ElleLix.Visualization.WizardOptions
          {
             _O22 = value;
             if (_propertyChangedEventHandler != null)
-               _propertyChangedEventHandler(this, null);
+               _propertyChangedEventHandler(this, new PropertyChangedEventArgs(string.Empty));
          }
       }
       /// <summary>
@@ -253,7 +253,7 @@ namespace ElleLix.Visualization.WizardOptions
          {
             _O23 = value;
             if (_propertyChangedEventHandler != null)
-               _propertyChangedEventHandler(this, null);
+               _propertyChangedEventHandler(this, new PropertyChangedEventArgs(string.Empty));
          }
       }
       /// <summary>
@@ -273,7 +273,7 @@ namespace ElleLix.Visualization.WizardOptions
          {
             _O17 = value;
             if (_propertyChangedEventHandler != null)
-               _propertyChangedEventHandler(this, null);
+               _propertyChangedEventHandler(this, new PropertyChangedEventArgs(string.Empty));
          }
       }
       /// <summary>
@@ -293,7 +293,7 @@ namespace ElleLix.Visualization.WizardOptions
          {
             _O24 = value;
             if (_propertyChangedEventHandler != null)
-               _propertyChangedEventHandler(this, null);
+               _propertyChangedEventHandler(this, new PropertyChangedEventArgs(string.Empty));
          }
       }
       /// <summary>
@@ -313,7 +313,7 @@ namespace ElleLix.Visualization.WizardOptions
          {
             _O25 = value;
             if (_propertyChangedEventHandler != null)
-               _propertyChangedEventHandler(this, null);
+               _propertyChangedEventHandler(this, new PropertyChangedEventArgs(string.Empty));
          }
       }
       

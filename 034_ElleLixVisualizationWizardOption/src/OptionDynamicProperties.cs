@@ -284,10 +284,10 @@ namespace ElleLix.Visualization.WizardOptions
             set
             {
                 _O4 = value;
-                // Raised with null event args, which bindings treat as every property having
+                // Raised with an empty property name, which bindings treat as every property having
                 // changed. Rules may hide or alter other rows, so a full refresh is needed.
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -302,7 +302,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O8 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -317,7 +317,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O12 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
 
@@ -332,7 +332,7 @@ namespace ElleLix.Visualization.WizardOptions
             {
                 _O11 = value;
                 if (PropertyChanged != null)
-                    PropertyChanged(this, null);
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
             }
         }
         #endregion

@@ -126,9 +126,9 @@ namespace ElleLix.Visualization.WizardOptions
                 _O3 = value; 
                 if ( PropertyChanged != null )  
                 { 
-                    // Passing null event args signals that any property may have changed, so
+                    // Passing an empty property name signals that any property may have changed, so
                     // listeners refresh everything rather than a single property.
-                    PropertyChanged(this, null); 
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
                 } 
             } 
     }
@@ -147,7 +147,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O9 = value; 
                 if ( PropertyChanged != null )  
                 { 
-                    PropertyChanged(this, null); 
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
                 } 
             } 
     }
@@ -166,7 +166,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O13 = value; 
                 if ( PropertyChanged != null )  
                 { 
-                    PropertyChanged(this, null); 
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
                 } 
             } 
     }
@@ -185,7 +185,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O21 = value; 
                 if ( PropertyChanged != null )  
                 { 
-                    PropertyChanged(this, null); 
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
                 } 
             } 
     }
@@ -208,7 +208,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O17 = value; 
                 if ( PropertyChanged != null )  
                 { 
-                    PropertyChanged(this, null); 
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
                 } 
             } 
     }
@@ -230,7 +230,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O22 = value; 
                 if ( PropertyChanged != null )  
                 { 
-                    PropertyChanged(this, null); 
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
                 } 
             } 
     }
@@ -253,7 +253,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O23 = value; 
                 if ( PropertyChanged != null )  
                 { 
-                    PropertyChanged(this, null); 
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
                 } 
             } 
     }
@@ -276,7 +276,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O24 = value; 
                 if ( PropertyChanged != null )  
                 { 
-                    PropertyChanged(this, null); 
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
                 } 
             } 
     }
@@ -299,7 +299,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O20 = value; 
                 if ( PropertyChanged != null )  
                 { 
-                    PropertyChanged(this, null); 
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
                 } 
             } 
     }
@@ -322,7 +322,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O25 = value; 
                 if ( PropertyChanged != null )  
                 { 
-                    PropertyChanged(this, null); 
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
                 } 
             } 
     }
@@ -341,7 +341,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O26 = value; 
                 if ( PropertyChanged != null )  
                 { 
-                    PropertyChanged(this, null); 
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
                 } 
             } 
     }
@@ -360,7 +360,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O27 = value; 
                 if ( PropertyChanged != null )  
                 { 
-                    PropertyChanged(this, null); 
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
                 } 
             } 
     }
@@ -383,7 +383,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O28 = value; 
                 if ( PropertyChanged != null )  
                 { 
-                    PropertyChanged(this, null); 
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
                 } 
             } 
     }
@@ -402,7 +402,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O29 = value; 
                 if ( PropertyChanged != null )  
                 { 
-                    PropertyChanged(this, null); 
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
                 } 
             } 
     }
@@ -421,7 +421,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O30 = value; 
                 if ( PropertyChanged != null )  
                 { 
-                    PropertyChanged(this, null); 
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
                 } 
             } 
     }
@@ -440,7 +440,7 @@ namespace ElleLix.Visualization.WizardOptions
                 _O31 = value; 
                 if ( PropertyChanged != null )  
                 { 
-                    PropertyChanged(this, null); 
+                    PropertyChanged(this, new PropertyChangedEventArgs(string.Empty)); 
                 } 
             } 
     }

@@ -1219,11 +1219,11 @@ namespace ElleLix.Visualization.WizardOptions
         }
 
         /// <summary>
-        /// Needs both _O44 at O43 and _O3 at O1.
+        /// Needs _O44 at O43.
         /// </summary>
         private bool O48_rule()
         {
-            return (_O44 == EnumO44.O43) && (_O3 == EnumO3.O1);
+            return _O44 == EnumO44.O43;
         }
 
         private bool O53_rule()

@@ -1082,9 +1082,9 @@ namespace ElleLix.Visualization.WizardOptions
         private bool O35_rule() { return _O43 == true; }
         private bool O40_rule() { return _O31 == EnumO31.O30; }
         /// <summary>
-        /// EquipmentStatusLabelType is shown only in Advanced symbol mode with a Discrete valve.
+        /// EquipmentStatusLabelType is shown only in Advanced symbol mode.
         /// </summary>
-        private bool O42_rule() { return _O38 == EnumO38.O37 && _O3 == EnumO3.O1; }
+        private bool O42_rule() { return _O38 == EnumO38.O37; }
         /// <summary>
         /// O47 to O51 and O56 share this rule: they are shown only when SymbolMode is Advanced
         /// (O37).

@@ -15,18 +15,18 @@ namespace ElleLix.Visualization.WizardOptions
         {
             get
             {
-                Dictionary<string, string> defults = new Dictionary<string, string>();
-                foreach (var defult in dictDefaultValues)
+                Dictionary<string, string> values = new Dictionary<string, string>();
+                foreach (var option in dictDefaultValues)
                 {
-                    ValueChanged vc = defult.Value;
+                    ValueChanged vc = option.Value;
                     object o = vc.GetValue();
                     // Calling GetValue again re-reads the field; both reads return the same value.
                     if (o is Boolean) 
-                        defults.Add(defult.Key, vc.GetValue().ToString());
+                        values.Add(option.Key, vc.GetValue().ToString());
                     else
-                        defults.Add(defult.Key, dictInternalToOptionNames[vc.GetValue().ToString()]);
+                        values.Add(option.Key, dictInternalToOptionNames[vc.GetValue().ToString()]);
                 }
-                return defults;
+                return values;
             }
         }
 
@@ -39,20 +39,20 @@ namespace ElleLix.Visualization.WizardOptions
         {
             get
             {
-                Dictionary<string, string> defults = new Dictionary<string, string>();
-                foreach (var defult in dictDefaultValues)
+                Dictionary<string, string> values = new Dictionary<string, string>();
+                foreach (var option in dictDefaultValues)
                 {
-                    ValueChanged vc = defult.Value;
+                    ValueChanged vc = option.Value;
                     if (vc.IsChanged())
                     {
                         object o = vc.GetValue();
                         if (o is Boolean)
-                            defults.Add(defult.Key, vc.GetValue().ToString());
+                            values.Add(option.Key, vc.GetValue().ToString());
                         else
-                            defults.Add(defult.Key, dictInternalToOptionNames[vc.GetValue().ToString()]);
+                            values.Add(option.Key, dictInternalToOptionNames[vc.GetValue().ToString()]);
                     }
                 }
-                return defults;
+                return values;
             }
             set
             {
@@ -61,11 +61,11 @@ namespace ElleLix.Visualization.WizardOptions
                     ValueChanged vc;
                     string toSet;
                     bool reset;
-                    foreach (var defult in dictDefaultValues)
+                    foreach (var option in dictDefaultValues)
                     {
-                        vc = defult.Value;
+                        vc = option.Value;
                         reset = false;
-                        if (value.TryGetValue(defult.Key, out toSet))
+                        if (value.TryGetValue(option.Key, out toSet))
                         {
                             if (!vc.IsBool)
                             {

@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using GalviNix.Data;
 using GalviNix.Project;
@@ -38,6 +40,7 @@ namespace Tests
             Assert.True(loadedRuntime.read_every_state);
             Assert.IsType<TagsDatabaseSerializerWrapper.TagData>(loadedRuntime.tags_by_name["Tank1.Level"]);
             Assert.IsType<TagsDatabaseSerializerWrapper.ClassData>(loadedRuntime.classes_by_name["Tank"]);
+            Assert.Throws<SerializationException>(() => Serialization.FromBinaryBuffer(Serialization.ToBinaryBuffer(new object[] { device, new Version(1, 2) })));
         }
 
         [Fact]

@@ -50,7 +50,31 @@ namespace GalviNix.Data
             }catch (Exception)
             {
             }
+
+            if (typeToDeserialize == null || !IsConfigType(typeToDeserialize))
+            {
+                throw new System.Runtime.Serialization.SerializationException($"'{typeName}' from '{assemblyName}' is not a project configuration type");
+            }
             return typeToDeserialize;
+        }
+
+        // only the config types, the plain values and the collections that hold them are read
+        static readonly string[] CollectionTypes = { "System.Collections.Generic.List`1", "System.Collections.Generic.Dictionary`2", "System.Collections.Generic.KeyValuePair`2", "System.Collections.Generic.GenericEqualityComparer`1" };
+
+        static bool IsConfigType(Type type)
+        {
+            if (type.IsArray)
+            {
+                return IsConfigType(type.GetElementType());
+            }
+            if (type.IsConstructedGenericType)
+            {
+                return IsConfigType(type.GetGenericTypeDefinition()) && Array.TrueForAll(type.GetGenericArguments(), IsConfigType);
+            }
+            return Type.GetTypeCode(type) != TypeCode.Object
+                || type.Assembly == typeof(BindDifferentAssemblies).Assembly
+                || type.Assembly.FullName.Contains("FENNOVEXConfig")
+                || (type.Assembly == typeof(object).Assembly && Array.IndexOf(CollectionTypes, type.FullName) >= 0);
         }
     }
 
